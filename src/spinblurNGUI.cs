@@ -1,0 +1,61 @@
+using System;
+using UnityEngine;
+/// <summary>
+/// Scrolls a reel strip downward by moving its local Y instead of a texture offset.
+/// </summary>
+[Serializable]
+public class spinblurNGUI : MonoBehaviour
+{
+    public bool isSpinning;
+    public float tOffset;
+    private Vector3 initPosition;
+    private float ran;
+    public float scrollSpeed;
+    private float startPosY;
+    public spinblurNGUI()
+    {
+        this.isSpinning = true;
+        this.scrollSpeed = 100;
+    }
+    public virtual void Start()
+    {
+        this.initPosition = ((Component)this).gameObject.transform.localPosition;
+        this.tOffset = this.initPosition.y;
+        // Random start so reels do not line up; e.g. initial y 0 and ran 1200 gives a start of
+        // -1200.
+        this.ran = ((float)UnityEngine.Random.Range(0, 3507));
+        this.tOffset -= this.ran;
+        this.startPosY = this.tOffset;
+    }
+    public virtual void startSpin()
+    {
+        this.isSpinning = true;
+        NGUITools.SetActive(((Component)this).gameObject, true);
+    }
+    public virtual void stopSpin()
+    {
+        this.isSpinning = false;
+        NGUITools.SetActive(((Component)this).gameObject, false);
+    }
+    public virtual void Update()
+    {
+        if (this.isSpinning)
+        {
+            // At speed 100 and 60 frames per second, y drops by about 1.67 per frame.
+            this.tOffset += -1 * this.scrollSpeed * Time.deltaTime;
+            // The check reads the position from the last frame, so y can sit below -1667 for one
+            // frame before wrapping.
+            if (!(((Component)this).transform.localPosition.y >= -1667))
+            {
+                // Wraps back to this reel's own random start, not to the original position.
+                this.tOffset = this.startPosY;
+            }
+            float y;
+            Vector3 vector;
+            ((Component)this).transform.localPosition = (vector = new Vector3(((float)((Component)this).transform.localPosition.x), (y = this.tOffset), ((float)((Component)this).transform.localPosition.z)));
+        }
+    }
+    public virtual void Main()
+    {
+    }
+}

@@ -1,0 +1,96 @@
+using System;
+using UnityEngine;
+[Serializable]
+public class timer : MonoBehaviour
+{
+	public float timerMinutes;
+
+	public bool resetTimer;
+
+	public float myTimer;
+
+	public string timerstr;
+
+	public bool timerExpired;
+
+	public timer() => timerMinutes = 120f;
+
+	public virtual void Awake()
+	{
+		if (!PlayerPrefs.HasKey("futurebonustimer")) saveFutureTime();
+        // A first run stores a fresh end time; later runs resume from the saved one and may start
+        // at zero or below.
+        myTimer = (float)(PlayerPrefs.GetFloat("futurebonustimer") - getNow());
+	}
+
+	public virtual void Start()
+	{
+	}
+
+	public virtual void Update()
+	{
+		bool flag = true;
+		// Once the value reaches zero the label is set once and timerExpired stops repeats until a
+		// reset.
+		if (!(myTimer <= 0))
+		{
+			myTimer -= Time.deltaTime;
+			UpdateTimer(myTimer);
+		}
+		else if (!timerExpired)
+		{
+			Debug.Log("GAME OVER");
+			((TextMesh)((Component)this).GetComponent(typeof(TextMesh))).text = "00:00:00";
+			timerExpired = true;
+		}
+		if (resetTimer == flag) resetingTimer();
+	}
+
+	public virtual void saveFutureTime()
+	{
+		// Example: with the default 120 minutes the end time is now plus 7200 seconds.
+		double num = getNow() + (double)timerMinutes * 60.0;
+		PlayerPrefs.SetFloat("futurebonustimer", (float)num);
+	}
+
+	public virtual double getNow()
+	{
+		System.DateTime d = new System.DateTime(1970, 1, 1, 0, 0, 0, System.DateTimeKind.Utc);
+        return (System.DateTime.UtcNow - d).TotalSeconds;
+	}
+
+	public virtual void resetingTimer()
+	{
+		resetTimer = false;
+		saveFutureTime();
+		// Sets the in-memory countdown to the full span so it matches the end time just saved.
+		myTimer = timerMinutes * 60f;
+		timerExpired = false;
+	}
+
+	public virtual void UpdateTimer(float TotalSeconds)
+	{
+		float num = TotalSeconds;
+		// Example: 90061 seconds gives 1 day, 01 hours, 01 minutes, 01 seconds.
+		float num2 = Mathf.Floor(num / 86400f);
+		num -= num2 * 86400f;
+		float num3 = Mathf.Floor(num / 3600f);
+		num -= num3 * 3600f;
+		float num4 = Mathf.Floor(num / 60f);
+		num -= num4 * 60f;
+		string text = ((!(num2 > 0f)) ? string.Empty : (num2 + " days ")) + LeadingZero(num3) + ":" + LeadingZero(num4) + ":" + LeadingZero(num);
+		timerstr = text;
+		((TextMesh)((Component)this).GetComponent(typeof(TextMesh))).text = timerstr;
+	}
+
+	public virtual string LeadingZero(float t)
+	{
+		string text = string.Empty;
+		text = ((!(t >= 10f)) ? ("0" + t.ToString("#")) : t.ToString("#"));
+		if (t < 0f || t.ToString("#") == "0" || t.ToString("#") == "60") text = "00";
+        if (t.ToString("#") == "10") text = "10";
+        if (text == "0") text = "00";
+		if (text == "60") text = "00";
+		return text;
+	}
+}
