@@ -71,6 +71,26 @@ public partial class bonusgame1 : MonoBehaviour {
 	
 	
 	
+	public virtual void  shuffleCards (){
+		// Per-round state is reset, the board and its cards are shown face down, and the pairs in
+		// posArr are dealt to new places.
+		found = false;
+		openedhistory = string.Empty;
+		openedrewards = string.Empty;
+		toggleShow(((SpriteRenderer)GetComponent(typeof(SpriteRenderer))));
+		posArr = RandomizeArray(posArr);
+		Sprite[] renderSprite = ((theGame)((GameObject.Find("MainGameObject")).GetComponent(typeof(theGame)))).SymbolSprites;
+		for (int i = 0; i<cardCount; i++){
+			Transform card = this.transform.Find(cardPrefix+(i+1));
+			toggleShow(((SpriteRenderer)card.GetComponent(typeof(SpriteRenderer))));
+			SpriteRenderer symbol = ((SpriteRenderer)card.Find("symbol").GetComponent(typeof(SpriteRenderer)));
+			symbol.enabled = false;
+			symbol.sprite = renderSprite[((int)(posArr[i]))];
+			((TextMesh)card.Find("reward").GetComponent(typeof(TextMesh))).text = ("$"+reward[((int)(posArr[i]))]+string.Empty);
+			symbolreward[i] = reward[((int)(posArr[i]))];
+		}
+	}
+
 	public virtual void  blinkOnOff ( object theid, object matchSprite  ){
 	
 	object[] arr = new object[]{theid,  string.Empty};
@@ -128,7 +148,7 @@ public partial class bonusgame1 : MonoBehaviour {
 	}
 
 	public virtual void  playBeep (){
-		((AudioSource)((GameObject)((GameObject.Find("BonusSelect"))).GetComponent(typeof(AudioSource)))).Play();
+		((AudioSource)(((GameObject.Find("BonusSelect"))).GetComponent(typeof(AudioSource)))).Play();
 	}
 	
 	public virtual System.Collections.IEnumerator openCard ( string imgopened  ){
@@ -136,6 +156,22 @@ public partial class bonusgame1 : MonoBehaviour {
 		
 		yield return null; 
 		
+		// An opened card stays open; the first card whose symbol was opened before is a find and
+		// pays that pair's reward, once a round.
+		Transform card = this.transform.Find(imgopened);
+		if(found || card == null) yield break;
+		SpriteRenderer symbol = ((SpriteRenderer)card.Find("symbol").GetComponent(typeof(SpriteRenderer)));
+		if(symbol.enabled) yield break;
+		playBeep();
+		symbol.enabled = true;
+		int i = int.Parse(getCardID(imgopened))-1;
+		openedrewards = openedrewards+"$"+symbolreward[i]+";";
+		if(openedhistory.Contains("'"+symbol.sprite.name+"';")){
+			found = true;
+			blinkOnOff(imgopened, symbol.sprite.name);
+			GameObject.Find("MainGameObject").SendMessage("finishBonusTasks", symbolreward[i]);
+		}
+		openedhistory = openedhistory+"'"+symbol.sprite.name+"';";
 	}
 	
 	public virtual void  finishBonusRoutine (){

@@ -79,6 +79,7 @@ public class bonusgame2 : MonoBehaviour {
 	public virtual void  shuffleCards (){
 		// Per-round state is reset so a replayed round starts with no clicks, winnings or history.
 		found = false;
+		displayMessage = false;
 		openedhistory_bonus_game2 = string.Empty;
 		clickCount = 0;
 		totalwinnings = 0;
@@ -153,15 +154,43 @@ public class bonusgame2 : MonoBehaviour {
 
 	//play the card click sound..
 	public virtual void  playBeep (){
-		((AudioSource)((GameObject)((GameObject.Find("BonusSelect"))).GetComponent(typeof(AudioSource)))).Play();
+		((AudioSource)(((GameObject.Find("BonusSelect"))).GetComponent(typeof(AudioSource)))).Play();
 	}
 	
 	
 	
 	public virtual System.Collections.IEnumerator openCard ( string imgopened  ){
 	
-		yield return null; 
-		
+		// Three picks make a round; after it, or once the no-match message is set, picks change
+		// nothing.
+		if(displayMessage || clickCount >= 3){
+			message = "You have finished the bonus game.";
+			yield break;
+		}
+		// An open card, or a winning symbol above the board, shows its symbol already.
+		Transform card = this.transform.Find(imgopened);
+		if(card == null) yield break;
+		SpriteRenderer symbol = ((SpriteRenderer)card.Find("symbol").GetComponent(typeof(SpriteRenderer)));
+		if(symbol.enabled) yield break;
+		symbol.enabled = true;
+		playBeep();
+		clickCount++;
+		int i = int.Parse(getCardID(imgopened))-1;
+		openedrewards = openedrewards+"$"+symbolreward[i]+";";
+		// A card pays its reward when its symbol is one of the three winning symbols.
+		if(openedhistory_bonus_game2.Contains("'bonussymbol_"+symbol.sprite.name+"';")){
+			found = true;
+			totalwinnings += (int)symbolreward[i];
+			((TextMesh)((GameObject.Find("TextElements/lower_block/Winnings")).GetComponent(typeof(TextMesh)))).text = "$"+totalwinnings;
+		}
+		if(clickCount == 3){
+			if(totalwinnings > 0){
+				GameObject.Find("MainGameObject").SendMessage("finishBonusTasks", totalwinnings);
+			} else {
+				message = "Sorry you had no matches. Try again!";
+				displayMessage = true;
+			}
+		}
 	}
 	
 	public virtual void  finishBonusRoutine (){
@@ -264,7 +293,7 @@ public class bonusgame2 : MonoBehaviour {
 
 	public virtual void  enableChildren (){
 	
-		Component[] childrendRenderers = ((Component)this.gameObject).GetComponentsInChildren(typeof(Renderer));
+		Component[] childrendRenderers = this.gameObject.GetComponentsInChildren(typeof(Renderer));
 		Renderer ua;
 		
 		foreach(Renderer q in childrendRenderers){

@@ -81,9 +81,10 @@ public class bonusgame3 : MonoBehaviour
 	public void shuffleCards(){
 		found = false;
 		openedhistory_bonus_game3_all = "";
-		openedhistory_bonus_game3 = new string[]{"", "", ""};
-		openedhistory_bonus_game3_matches = new int[3];
-		openedhistory_bonus_game3_count = new int[3];
+		displayMessage = false;
+		openedhistory_bonus_game3 = new string[]{"", "", "", ""};
+		openedhistory_bonus_game3_matches = new int[4];
+		openedhistory_bonus_game3_count = new int[4];
 		clickCount = 0;
 		totalwinnings = 0;
 		openedrewards = "";
@@ -215,19 +216,17 @@ public class bonusgame3 : MonoBehaviour
 			imgRow = 3;
 		}
 		clickCount ++;
-		openedhistory_bonus_game3[imgRow] = openedhistory_bonus_game3[imgRow]+"$bonussymbol_"+sname+";";
+		openedhistory_bonus_game3[imgRow] = openedhistory_bonus_game3[imgRow]+"$"+symbolreward[int.Parse(getCardID(imgopened))-1]+";";
 		// Opens per slot pick the prizes multiplier: first open 50, second 75, third 100.
 		openedhistory_bonus_game3_matches[imgRow]= openedhistory_bonus_game3_matches[imgRow] + 1;
 
 
 		float totalSymRew = 0;
-		int minvar = openedhistory_bonus_game3[imgRow].Length;
-
-		// Reads four characters at offset i+23; they must be digits or int.Parse throws. Only
-		// amounts in reward count: 100 on a slot's first open adds 50 × 100 = 5000.
-		for(int i = 0; i < minvar; i+=10)
+		// Each "$amount;" of the slot's opened cards counts when the amount is in reward: 100 on a
+		// slot's first open adds 50 × 100 = 5000.
+		foreach(string amount in openedhistory_bonus_game3[imgRow].Split(new char[]{'$', ';'}, StringSplitOptions.RemoveEmptyEntries))
 		{
-			int tosearch = int.Parse(openedhistory_bonus_game3[imgRow].Substring( (i+(12+11)),4));
+			int tosearch = int.Parse(amount);
 			if(tosearch != null)
 			{
 				int index = Array.IndexOf(reward, tosearch);

@@ -36,6 +36,14 @@ public class congrats : MonoBehaviour
         iTween.MoveTo(gameObject, iTween.Hash("x", myPos.x, "y", (0), "z", myPos.z, "time", (1f), "easetype", iTween.EaseType.easeInOutBack));
     }
 
+    public virtual void IncreaseBalance(float amount)
+    {
+        // Every payout from theGame.finishBonusTasks is shown here.
+        bonusWinText.text = amount.ToString();
+        toggleShow(renderer);
+        dropInPlace();
+    }
+
     public virtual void hideNotif()
     {
         Vector3 myPos = startPos;

@@ -42,6 +42,7 @@ public class ratethisapp : MonoBehaviour
 	{
 		Debug.Log("clickedOn!");
 		Application.OpenURL("https://play.google.com/store/apps/details?id=com.example.slotsapp");
+		GameObject.Find("MainGameObject").SendMessage("triggerFreeCoinsForRating");
 		this.hideNotif();
 	}
 

@@ -1813,6 +1813,7 @@ public class theGame : MonoBehaviour
 	/// </summary>
 	public void finishSpinTasks()
 	{
+		Game.IsSpinning = false;
 		PlayerPrefs.SetFloat("playerbalance", Game.Balance);
 		PlayerPrefs.SetFloat("playerprogress", Game.GameProgress);
 		UpdateText();
