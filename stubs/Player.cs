@@ -4,7 +4,7 @@
 //   key Escape    a key released
 //   gui LABEL     an OnGUI button pressed
 //   wait SECONDS  runs the game for that long
-//   show [NAME]   each active text with its object's name (under NAME: labels too)
+//   show [NAME]   each shown text with its object's name (under NAME: labels too)
 //   quit
 // The game's Debug.Log lines print as they come; Application.Quit ends the run.
 using System;
@@ -63,6 +63,8 @@ public static class Player
 		GameObject root = under == string.Empty ? null : GameObject.Find(under);
 		foreach (GameObject g in root == null ? Engine.Active() : Engine.Tree(root, false).ToList())
 		{
+			Renderer shows = (Renderer)g.GetComponent(typeof(Renderer));
+			if (shows != null && !shows.enabled) continue;
 			TextMesh mesh = (TextMesh)g.GetComponent(typeof(TextMesh));
 			UILabel label = root == null ? null : (UILabel)g.GetComponent(typeof(UILabel));
 			string text = mesh != null ? mesh.text : label != null ? label.text : string.Empty;

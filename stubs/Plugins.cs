@@ -5,17 +5,13 @@ using UnityEngine;
 
 public class AdsDemo : MonoBehaviour
 {
-	public bool shown;
-
 	public void showAd()
 	{
-		shown = true;
 		Debug.Log("[ad] banner shown");
 	}
 
 	public void hideAd()
 	{
-		shown = false;
 		Debug.Log("[ad] banner hidden");
 	}
 }

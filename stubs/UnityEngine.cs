@@ -161,8 +161,6 @@ namespace UnityEngine
 
 		public AudioSource audio { get { return (AudioSource)GetComponent(typeof(AudioSource)); } }
 
-		public Camera camera { get { return (Camera)GetComponent(typeof(Camera)); } }
-
 		public Component GetComponent(Type type) { return owner.GetComponent(type); }
 
 		public Component GetComponent(string type) { return owner.GetComponent(type); }
@@ -325,8 +323,6 @@ namespace UnityEngine
 		public static Vector3 operator +(Vector3 a, Vector3 b) { return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z); }
 
 		public static Vector3 operator -(Vector3 a, Vector3 b) { return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z); }
-
-		public override string ToString() { return "(" + x + ", " + y + ", " + z + ")"; }
 	}
 
 	public struct Vector2
