@@ -171,7 +171,7 @@ public class bonusgame3 : MonoBehaviour
 			yield break;
 		}
 
-		if((this.transform.Find("bitem"+getCardID(imgopened))) == null)
+		if(found || (this.transform.Find("bitem"+getCardID(imgopened))) == null)
 		{
 			yield break;
 		}
@@ -248,6 +248,7 @@ public class bonusgame3 : MonoBehaviour
 		// once.
 		if(clickCount >=3 || totalSymRew >= 50){
 			Debug.Log("Bonus Done totalSymRew:"+totalSymRew+" clickcount="+clickCount+" and total winnings:"+totalwinnings);
+			found = true;
 			GameObject.Find("MainGameObject").SendMessage("finishBonusTasks", totalSymRew);
 			yield break;
 		}

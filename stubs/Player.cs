@@ -4,7 +4,7 @@
 //   key Escape    a key released
 //   gui LABEL     an OnGUI button pressed
 //   wait SECONDS  runs the game for that long
-//   show [NAME]   each shown text with its object's name (under NAME: labels too)
+//   show [NAME]   each text drawn in the view with its object's name (under NAME: labels too)
 //   quit
 // The game's Debug.Log lines print as they come; Application.Quit ends the run.
 using System;
@@ -64,7 +64,8 @@ public static class Player
 		foreach (GameObject g in root == null ? Engine.Active() : Engine.Tree(root, false).ToList())
 		{
 			Renderer shows = (Renderer)g.GetComponent(typeof(Renderer));
-			if (shows != null && !shows.enabled) continue;
+			Vector3 at = g.transform.position;
+			if (shows != null && !shows.enabled || Math.Abs(at.x) > 8f || Math.Abs(at.y) > 5f) continue;
 			TextMesh mesh = (TextMesh)g.GetComponent(typeof(TextMesh));
 			UILabel label = root == null ? null : (UILabel)g.GetComponent(typeof(UILabel));
 			string text = mesh != null ? mesh.text : label != null ? label.text : string.Empty;

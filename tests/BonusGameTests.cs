@@ -70,7 +70,7 @@ public class BonusGameTests
 	}
 
 	[Fact]
-	public void SlotGamePaysTheSlotsAmountsTimesItsPrize()
+	public void SlotGamePaysThePickTimesItsPrizeOnce()
 	{
 		using (Session s = Open(5, 2))
 		{
@@ -78,12 +78,8 @@ public class BonusGameTests
 			int first = Reward(s, card + 4);
 			s.Do("click " + card + 4, "wait 2");
 			Assert.Equal(2500f + 50 * first, s.Balance);
-			int second = Reward(s, card + 8);
-			s.Do("click " + card + 8, "wait 2");
-			Assert.Equal(2500f + 50 * first + 75 * (first + second), s.Balance);
-			int third = Reward(s, card + 12);
-			s.Do("click " + card + 12, "wait 2");
-			Assert.Equal(2500f + 50 * first + 75 * (first + second) + 100 * (first + second + third), s.Balance);
+			s.Do("click " + card + 8, "wait 2", "click " + card + 4, "wait 2");
+			Assert.Equal(2500f + 50 * first, s.Balance);
 		}
 	}
 

@@ -172,6 +172,7 @@ public class GameTests
 			s.Do("click BonusTimer", "wait 3", "key Escape", "wait 1");
 			Assert.False(s.Main.anyNotificationsOnScreen);
 			Assert.Equal(10f, s.Position("notification").y);
+			Assert.Null(s.Shown("nhead"));
 			s.Do("click ViewPayout", "wait 2");
 			Assert.Equal(0f, s.Position("PaytableSlider").x);
 			s.Do("key Escape", "wait 1");

@@ -19,6 +19,7 @@ public class PayoutTests
 			Assert.Equal(20f, s.Position("getcoins").x);
 			s.Do("click congrats", "wait 1");
 			Assert.Equal(10f, s.Position("congrats").y);
+			Assert.Null(s.Shown("bonusWin"));
 		}
 	}
 
