@@ -61,7 +61,7 @@ public static class Player
 	{
 		StringBuilder shown = new StringBuilder();
 		GameObject root = under == string.Empty ? null : GameObject.Find(under);
-		foreach (GameObject g in root == null ? Engine.Active() : Engine.Tree(root, false).ToList())
+		foreach (GameObject g in root == null ? Engine.Active() : Engine.Tree(root).ToList())
 		{
 			Renderer shows = (Renderer)g.GetComponent(typeof(Renderer));
 			Vector3 at = g.transform.position;

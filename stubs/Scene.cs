@@ -57,13 +57,18 @@ public static class Scene
 		Art(close, false);
 	}
 
+	static void TextHolder(GameObject parent)
+	{
+		GameObject holder = Make("textholder", parent);
+		Text(Make("nhead", holder, 0f, 0.5f, 0f), true);
+		Text(Make("ntext", holder), true);
+	}
+
 	static void Frame(GameObject frame, string symbol)
 	{
 		frame.AddComponent<ach_script>();
 		Art(frame, true);
-		GameObject holder = Make("textholder", frame);
-		Text(Make("nhead", holder, 0f, 0.5f, 0f), true);
-		Text(Make("ntext", holder), true);
+		TextHolder(frame);
 		Art(Make(symbol, frame, -2f, 0f, 0f), true);
 	}
 
@@ -131,9 +136,7 @@ public static class Scene
 		GameObject notif = Make("notification", null, 0f, 10f, -2f);
 		notif.AddComponent<notification>().notifSprites = Sprites("notif", 2);
 		Art(notif, true);
-		GameObject textholder = Make("textholder", notif);
-		Text(Make("nhead", textholder, 0f, 0.5f, 0f), true);
-		Text(Make("ntext", textholder), true);
+		TextHolder(notif);
 		Art(Make("nsprite", notif, -1.5f, 0f, 0f), true);
 		GameObject buy = Make("buybutton", notif, 0f, -1f, -0.1f);
 		buy.AddComponent<buyfromnotif>();
@@ -200,8 +203,7 @@ public static class Scene
 		Text(Make("title", Make("TextElements", game3.gameObject, 0f, 2.5f, -0.1f)), false);
 		GameObject wheel = GameObject.Find("BonusGame4");
 		wheel.AddComponent<bonusgamewheel>();
-		Art(Make("wheeloffortune", wheel), false);
-		wheel.transform.Find("wheeloffortune").gameObject.AddComponent<bitemclick>();
+		Art(Make("wheeloffortune", wheel), false).gameObject.AddComponent<bitemclick>();
 		Art(Make("marker", wheel, 0f, 2f, -0.1f), false);
 
 		Frame(Make("ach_frame", null, 20f, 0f, -6f), "ach_symbol");

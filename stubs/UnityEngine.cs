@@ -81,7 +81,7 @@ namespace UnityEngine
 
 		public Component[] GetComponentsInChildren(Type type)
 		{
-			return Engine.Tree(this, false).SelectMany(g => g.components).Where(type.IsInstanceOfType).ToArray();
+			return Engine.Tree(this).SelectMany(g => g.components).Where(type.IsInstanceOfType).ToArray();
 		}
 
 		public void SendMessage(string methodName) { SendMessage(methodName, null, SendMessageOptions.RequireReceiver); }
@@ -101,7 +101,7 @@ namespace UnityEngine
 				received = true;
 				ParameterInfo[] parameters = method.GetParameters();
 				object[] args = new object[parameters.Length];
-				if (parameters.Length == 1) args[0] = Engine.Convert(value, parameters[0].ParameterType);
+				if (parameters.Length == 1) args[0] = Boo.Lang.Runtime.RuntimeServices.Coerce(value, parameters[0].ParameterType);
 				Engine.Invoke(behaviour, method, args);
 			}
 			if (!received && options == SendMessageOptions.RequireReceiver)
@@ -513,35 +513,29 @@ namespace UnityEngine
 		public static bool Quit { get { return Application.quit; } }
 
 		/// <summary>The object and its active descendants, parents before children.</summary>
-		internal static IEnumerable<GameObject> Tree(GameObject root, bool inactive)
+		internal static IEnumerable<GameObject> Tree(GameObject root)
 		{
-			if (!inactive && !root.activeSelf) yield break;
+			if (!root.activeSelf) yield break;
 			yield return root;
 			foreach (Transform child in root.transform.children.ToList())
 			{
-				foreach (GameObject g in Tree(child.gameObject, inactive)) yield return g;
+				foreach (GameObject g in Tree(child.gameObject)) yield return g;
 			}
 		}
 
 		internal static List<GameObject> Active()
 		{
-			return objects.Where(g => g.transform.parent == null && !g.isPrefab).SelectMany(g => Tree(g, false)).ToList();
+			return objects.Where(g => g.transform.parent == null && !g.isPrefab).SelectMany(g => Tree(g)).ToList();
 		}
 
 		internal static void Awake(GameObject root)
 		{
 			if (!root.activeInHierarchy) return;
-			foreach (MonoBehaviour b in Tree(root, false).SelectMany(g => g.components).OfType<MonoBehaviour>().Where(b => !b.awoken).ToList())
+			foreach (MonoBehaviour b in Tree(root).SelectMany(g => g.components).OfType<MonoBehaviour>().Where(b => !b.awoken).ToList())
 			{
 				b.awoken = true;
 				Call(b, "Awake");
 			}
-		}
-
-		internal static object Convert(object value, Type type)
-		{
-			if (value == null || type.IsInstanceOfType(value)) return value;
-			return System.Convert.ChangeType(value, type, CultureInfo.InvariantCulture);
 		}
 
 		internal static void Invoke(MonoBehaviour behaviour, MethodInfo method, object[] args)
