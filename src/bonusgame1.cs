@@ -131,9 +131,9 @@ public partial class bonusgame1 : MonoBehaviour {
 
 	public static UnityScript.Lang.Array RandomizeArray ( UnityScript.Lang.Array arr  ){
 		for(int i = ((int)(arr.length-1)); i > 0; i--){
-		    // Random.Range with ints excludes the maximum, so the element at i is always swapped
+		    // Random.Range with ints excludes the maximum, so the element at i may stay or swap
 		    // with an earlier one.
-		    int newIndex = ((int)UnityEngine.Random.Range(0, i));
+		    int newIndex = ((int)UnityEngine.Random.Range(0, i + 1));
 		    object tmp = arr[i];
 		    arr[i] = arr[newIndex];
 		    arr[newIndex] = tmp;

@@ -139,7 +139,7 @@ public class bonusgame2 : MonoBehaviour {
 	public static UnityScript.Lang.Array RandomizeArray ( UnityScript.Lang.Array arr  ){
 		
 		for(int i = ((int)(arr.length-1)); i > 0; i--){
-		    int newIndex = ((int)UnityEngine.Random.Range(0, i));
+		    int newIndex = ((int)UnityEngine.Random.Range(0, i + 1));
 		    object tmp = arr[i];
 		    arr[i] = arr[newIndex];
 		    arr[newIndex] = tmp;

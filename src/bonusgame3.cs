@@ -127,10 +127,9 @@ public class bonusgame3 : MonoBehaviour
 
 	public static UnityScript.Lang.Array RandomizeArray(UnityScript.Lang.Array arr)
 	{
-		// Int Range excludes the upper bound: r runs 0..i-1, so slot i always swaps with a lower
-		// slot.
+		// Int Range excludes the upper bound: r runs 0..i, so slot i may also keep its value.
 		for (int i = arr.length-1; i > 0; i--) {
-			var r = UnityEngine.Random.Range (0,i);
+			var r = UnityEngine.Random.Range (0,i+1);
 			var tmp = arr[i];
 			arr[i] = arr[r];
 			arr[r] = tmp;

@@ -30,9 +30,7 @@ public class bonusgamewheel : MonoBehaviour {
 		Transform wheel = this.transform.Find("wheeloffortune");
 		float randpos = UnityEngine.Random.Range(0,360);
 		
-		Quaternion wheelRotation = wheel.transform.rotation;
-		wheelRotation.z = randpos;
-		wheel.transform.rotation = wheelRotation;
+		wheel.transform.rotation = Quaternion.Euler(0, 0, randpos);
 		// This angle is both the spin target and the prize: 100 gives floor(100/360 × 18) = 5,
 		// which is 300. Range stops at 359, so the index stays within 0..17.
 		randpos = UnityEngine.Random.Range(0,360);

@@ -13,11 +13,11 @@ public class getcoins : MonoBehaviour
     
     public virtual void Start ()
     {
-        startPos = transform.position;
         Vector3 IAPPos = transform.position;
-        // The panel is parked offscreen at x = 20 after its home position is saved.
+        // The panel is parked offscreen at x = 20, and hideNotif returns it there.
         IAPPos.x = 20;
         transform.position = IAPPos;
+        startPos = transform.position;
         // Each card id resolves in two steps, first to a store code here and then to a coin amount
         // in IAPItems.
         IAPCodes = new Hash(){{"iapitem6", "tbuy6flaming7"}, {"iapitem5", "tbuy5flaming7"}, {"iapitem4", "tbuy4flaming7"}, {"iapitem3", "tbuy3flaming7"}, {"iapitem2", "tbuy2flaming7"}, {"iapitem1", "tbuy1flaming7"}};

@@ -35,7 +35,6 @@ public class paytableslider : MonoBehaviour
 
     public virtual void Start()
     {
-        startPos = transform.position;
         Vector3 IAPPos = transform.position;
         // The panel is moved to x = 0 while the slides are placed so they line up against the
         // centred panel, and then parked at x = 30.
@@ -46,6 +45,7 @@ public class paytableslider : MonoBehaviour
         IAPPos = transform.position;
         IAPPos.x = 30;
         transform.position = IAPPos;
+        startPos = transform.position;
     }
 
     public virtual void startSlider()

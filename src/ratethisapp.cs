@@ -14,7 +14,6 @@ public class ratethisapp : MonoBehaviour
 
 	public virtual void Start()
 	{
-		this.startPos = this.transform.position;
 		int num = 20;
 		Vector3 vector = this.transform.position;
 		float x;
@@ -22,6 +21,7 @@ public class ratethisapp : MonoBehaviour
 		vector.x = x = (float)num;
 		Vector3 vector2;
 		this.transform.position = vector2 = vector;
+		this.startPos = this.transform.position;
 	}
 
 	public virtual void startScreen()

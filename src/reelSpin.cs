@@ -73,11 +73,11 @@ public class reelSpin : MonoBehaviour
 	public virtual IEnumerator finishSpin()
 	{
 		bool flag = true;
-		// With animations skipped, the wait shrinks to 0.1 s. The value is never reset, so every
-		// later spin on this reel stays short.
+		// With animations skipped, this spin's wait shrinks to 0.1 s.
+		float duration = this.spinDuration;
 		if (((theGame)GameObject.Find("MainGameObject").GetComponent(typeof(theGame))).scipAnim == flag)
 		{
-			this.spinDuration = 0.1f;
+			duration = 0.1f;
 		}
 		// The x and z stored here are reused for the bounce back to y = 0.
 		this.myPosition = this.gameObject.transform.position;
@@ -104,7 +104,7 @@ public class reelSpin : MonoBehaviour
 				iTween.EaseType.linear
 			}
 		});
-		yield return new WaitForSeconds(this.spinDuration);
+		yield return new WaitForSeconds(duration);
 		// Clearing this flag is what lets reel 4's Update report that the spin has finished.
 		this.isSpinning = false;
 		this.spinblurlScript.stopSpin();

@@ -10,7 +10,6 @@ public class slider : MonoBehaviour
 {
 	public virtual void Start()
 	{
-		this.startPos = this.transform.position;
 		int num = 0;
 		Vector3 vector = this.transform.position;
 		float x;
@@ -27,6 +26,7 @@ public class slider : MonoBehaviour
 		float x2;
 		vector2.x = (x2 = (float)num2);
 		this.transform.position = vector2;
+		this.startPos = this.transform.position;
 	}
 
 	public virtual IEnumerator startSlider()

@@ -47,8 +47,8 @@ public class spinblurNGUI : MonoBehaviour
             // frame before wrapping.
             if (!(((Component)this).transform.localPosition.y >= -1667))
             {
-                // Wraps back to this reel's own random start, not to the original position.
-                this.tOffset = this.startPosY;
+                // Wraps back to the original position; the random start only offsets the first pass.
+                this.tOffset = this.initPosition.y;
             }
             float y;
             Vector3 vector;

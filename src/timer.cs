@@ -20,7 +20,7 @@ public class timer : MonoBehaviour
 		if (!PlayerPrefs.HasKey("futurebonustimer")) saveFutureTime();
         // A first run stores a fresh end time; later runs resume from the saved one and may start
         // at zero or below.
-        myTimer = (float)(PlayerPrefs.GetFloat("futurebonustimer") - getNow());
+        myTimer = (float)(double.Parse(PlayerPrefs.GetString("futurebonustimer"), System.Globalization.CultureInfo.InvariantCulture) - getNow());
 	}
 
 	public virtual void Start()
@@ -50,7 +50,8 @@ public class timer : MonoBehaviour
 	{
 		// Example: with the default 120 minutes the end time is now plus 7200 seconds.
 		double num = getNow() + (double)timerMinutes * 60.0;
-		PlayerPrefs.SetFloat("futurebonustimer", (float)num);
+		// Kept as text: a float of epoch seconds is only good to about two minutes.
+		PlayerPrefs.SetString("futurebonustimer", num.ToString("R", System.Globalization.CultureInfo.InvariantCulture));
 	}
 
 	public virtual double getNow()
@@ -78,7 +79,7 @@ public class timer : MonoBehaviour
 		num -= num3 * 3600f;
 		float num4 = Mathf.Floor(num / 60f);
 		num -= num4 * 60f;
-		string text = ((!(num2 > 0f)) ? string.Empty : (num2 + " days ")) + LeadingZero(num3) + ":" + LeadingZero(num4) + ":" + LeadingZero(num);
+		string text = ((!(num2 > 0f)) ? string.Empty : (num2 + " days ")) + LeadingZero(num3) + ":" + LeadingZero(num4) + ":" + LeadingZero(Mathf.Floor(num));
 		timerstr = text;
 		((TextMesh)((Component)this).GetComponent(typeof(TextMesh))).text = timerstr;
 	}

@@ -142,7 +142,7 @@ public static class Scene
 		buy.AddComponent<buyfromnotif>();
 		Art(buy, true);
 
-		GameObject coins = Make("getcoins", null, 20f, 0f, -3f);
+		GameObject coins = Make("getcoins", null, 0f, 0f, -3f);
 		coins.AddComponent<getcoins>();
 		Art(coins, false);
 		for (int i = 1; i <= 6; i++)
@@ -150,7 +150,7 @@ public static class Scene
 			Make("iapitem" + i, coins, i - 3.5f, 0f, -0.1f).AddComponent<bitemclick>();
 		}
 
-		GameObject rate = Make("ratethisapp", null, 20f, 0f, -3f);
+		GameObject rate = Make("ratethisapp", null, 0f, 0f, -3f);
 		rate.AddComponent<ratethisapp>();
 		Art(rate, false);
 		Make("card", rate, 0f, -1f, -0.1f).AddComponent<bitemclick>();
@@ -161,7 +161,7 @@ public static class Scene
 		congrats.AddComponent<congrats>().bonusWin = bonusWin;
 		Art(congrats, false);
 
-		GameObject paytable = Make("PaytableSlider", null, 30f, 0f, -3f);
+		GameObject paytable = Make("PaytableSlider", null, 0f, 0f, -3f);
 		paytable.AddComponent<paytableslider>();
 		Art(paytable, false);
 		GameObject paytables = Make("Paytables", paytable);
@@ -171,7 +171,7 @@ public static class Scene
 		}
 		SliderButtons(paytable);
 
-		GameObject select = Make("BonusSelect", null, 100f, 0f, -3f);
+		GameObject select = Make("BonusSelect", null, 0f, 0f, -3f);
 		slider carousel = select.AddComponent<slider>();
 		select.AddComponent<AudioSource>();
 		Art(select, false);

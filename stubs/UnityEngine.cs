@@ -214,6 +214,12 @@ namespace UnityEngine
 		public Vector3 localScale = new Vector3(1f, 1f, 1f);
 		public Quaternion rotation = Quaternion.identity;
 
+		public Vector3 eulerAngles
+		{
+			get { return rotation.eulerAngles; }
+			set { rotation = Quaternion.Euler(value.x, value.y, value.z); }
+		}
+
 		public Vector3 position
 		{
 			get { return parentTransform == null ? localPosition : parentTransform.position + localPosition; }
@@ -337,6 +343,22 @@ namespace UnityEngine
 		public float x, y, z, w;
 
 		public static Quaternion identity { get { return new Quaternion { w = 1f }; } }
+
+		/// <summary>Degrees turned about z, then x, then y.</summary>
+		public static Quaternion Euler(float x, float y, float z)
+		{
+			double h = Math.PI / 360, cx = Math.Cos(x * h), sx = Math.Sin(x * h), cy = Math.Cos(y * h), sy = Math.Sin(y * h), cz = Math.Cos(z * h), sz = Math.Sin(z * h);
+			return new Quaternion { x = (float)(cy * sx * cz + sy * cx * sz), y = (float)(sy * cx * cz - cy * sx * sz), z = (float)(cy * cx * sz - sy * sx * cz), w = (float)(cy * cx * cz + sy * sx * sz) };
+		}
+
+		public Vector3 eulerAngles
+		{
+			get
+			{
+				Func<double, float> degrees = r => (float)((r * 180 / Math.PI + 360) % 360);
+				return new Vector3(degrees(Math.Asin(Math.Max(-1, Math.Min(1, 2 * (w * x - y * z))))), degrees(Math.Atan2(2 * (x * z + w * y), 1 - 2 * (x * x + y * y))), degrees(Math.Atan2(2 * (x * y + w * z), 1 - 2 * (x * x + z * z))));
+			}
+		}
 	}
 
 	public struct Color
@@ -466,7 +488,7 @@ namespace UnityEngine
 				{
 					foreach (string[] line in File.ReadAllLines(file).Select(l => l.Split('\t')).Where(l => l.Length == 3))
 					{
-						values[line[0]] = line[1] == "int" ? (object)int.Parse(line[2], CultureInfo.InvariantCulture) : float.Parse(line[2], CultureInfo.InvariantCulture);
+						values[line[0]] = line[1] == "int" ? int.Parse(line[2], CultureInfo.InvariantCulture) : line[1] == "float" ? float.Parse(line[2], CultureInfo.InvariantCulture) : (object)line[2];
 					}
 				}
 			}
@@ -476,7 +498,7 @@ namespace UnityEngine
 		static void Set(string key, object value)
 		{
 			Values()[key] = value;
-			File.WriteAllLines(file, values.Select(v => v.Key + "\t" + (v.Value is int ? "int" : "float") + "\t" + ((IFormattable)v.Value).ToString(null, CultureInfo.InvariantCulture)));
+			File.WriteAllLines(file, values.Select(v => v.Key + "\t" + (v.Value is int ? "int" : v.Value is float ? "float" : "string") + "\t" + System.Convert.ToString(v.Value, CultureInfo.InvariantCulture)));
 		}
 
 		public static bool HasKey(string key) { return Values().ContainsKey(key); }
@@ -488,6 +510,10 @@ namespace UnityEngine
 		public static int GetInt(string key) { object v; return Values().TryGetValue(key, out v) ? System.Convert.ToInt32(v) : 0; }
 
 		public static float GetFloat(string key) { object v; return Values().TryGetValue(key, out v) ? System.Convert.ToSingle(v) : 0f; }
+
+		public static void SetString(string key, string value) { Set(key, value); }
+
+		public static string GetString(string key) { object v; return Values().TryGetValue(key, out v) ? v as string ?? "" : ""; }
 	}
 
 	/// <summary>The frame loop: every object, coroutine and tween of the running scene, on simulated time.</summary>

@@ -58,11 +58,7 @@ public class iTween
 		Transform t = target.transform;
 		if (kind == "move") t.position = Target(args, t.position);
 		if (kind == "scale") t.localScale = Target(args, t.localScale);
-		if (kind == "rotate")
-		{
-			Vector3 r = Target(args, new Vector3(t.rotation.x, t.rotation.y, t.rotation.z));
-			t.rotation = new Quaternion { x = r.x, y = r.y, z = r.z, w = 1f };
-		}
+		if (kind == "rotate") t.eulerAngles = Target(args, t.eulerAngles);
 		if (kind == "fade")
 		{
 			foreach (Renderer r in target.GetComponentsInChildren(typeof(Renderer)))

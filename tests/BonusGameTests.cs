@@ -10,7 +10,7 @@ public class BonusGameTests
 	{
 		Session s = new Session();
 		PlayerPrefs.SetInt("playerlevel", level);
-		PlayerPrefs.SetFloat("futurebonustimer", 1f);
+		PlayerPrefs.SetString("futurebonustimer", "1");
 		s.Restart();
 		s.Do("click BonusTimer", "wait 4");
 		for (int i = 0; i < slides; i++) s.Do("click BonusSelect/SliderButtons/SlideButtonRight", "wait 1");
@@ -29,6 +29,7 @@ public class BonusGameTests
 		using (Session s = Open(1, 0))
 		{
 			Assert.Equal(0f, s.Position("BonusGame1").x);
+			Assert.Equal(100f, s.Position("BonusSelect").x);
 			string[] symbols = Enumerable.Range(1, 20).Select(i => s.Sprite("BonusGame1/bitem" + i + "/symbol")).ToArray();
 			int a = 0;
 			int b = System.Array.IndexOf(symbols, symbols[a], 1);

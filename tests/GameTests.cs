@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -12,7 +13,12 @@ public class GameTests
 			Assert.Equal("2500", s.Shown("balance"));
 			Assert.Equal("1", s.Shown("level"));
 			Assert.Equal("9", s.Shown("wager"));
-			s.Do("click Spin", "wait 60");
+			System.Func<float[]> blurs = () => Enumerable.Range(0, 5).Select(i => GameObject.Find("Reels/reel" + i + "/spinblur").transform.localPosition.y).ToArray();
+			s.Do("click Spin", "wait 0.3");
+			float[] scrolled = blurs();
+			s.Do("wait 0.3");
+			Assert.All(blurs().Zip(scrolled), y => Assert.NotEqual(y.First, y.Second));
+			s.Do("wait 60");
 			Assert.Equal(2500 - 9 + s.Game.LastWin, s.Balance);
 			s.Do("click Spin", "wait 60");
 			Assert.Equal(2, PlayerPrefs.GetInt("ach3a"));
@@ -129,10 +135,12 @@ public class GameTests
 	{
 		using (Session s = new Session())
 		{
+			s.Restart();
+			Assert.StartsWith("01:59:5", s.Shown("bonustimer"));
 			s.Do("click BonusTimer", "wait 3");
 			Assert.Equal("Almost There!", s.Shown("nhead"));
 			Assert.Equal(100f, s.Position("BonusSelect").x);
-			PlayerPrefs.SetFloat("futurebonustimer", 1f);
+			PlayerPrefs.SetString("futurebonustimer", "1");
 			s.Restart();
 			Assert.Equal("00:00:00", s.Shown("bonustimer"));
 			s.Do("click BonusTimer", "wait 4");
