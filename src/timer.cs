@@ -17,10 +17,10 @@ public class timer : MonoBehaviour
 
 	public virtual void Awake()
 	{
-		if (!PlayerPrefs.HasKey("futurebonustimer")) saveFutureTime();
+		if (!PlayerPrefs.HasKey("futurebonustimertext")) saveFutureTime();
         // A first run stores a fresh end time; later runs resume from the saved one and may start
         // at zero or below.
-        myTimer = (float)(double.Parse(PlayerPrefs.GetString("futurebonustimer"), System.Globalization.CultureInfo.InvariantCulture) - getNow());
+        myTimer = (float)(double.Parse(PlayerPrefs.GetString("futurebonustimertext"), System.Globalization.CultureInfo.InvariantCulture) - getNow());
 	}
 
 	public virtual void Start()
@@ -51,7 +51,7 @@ public class timer : MonoBehaviour
 		// Example: with the default 120 minutes the end time is now plus 7200 seconds.
 		double num = getNow() + (double)timerMinutes * 60.0;
 		// Kept as text: a float of epoch seconds is only good to about two minutes.
-		PlayerPrefs.SetString("futurebonustimer", num.ToString("R", System.Globalization.CultureInfo.InvariantCulture));
+		PlayerPrefs.SetString("futurebonustimertext", num.ToString("R", System.Globalization.CultureInfo.InvariantCulture));
 	}
 
 	public virtual double getNow()

@@ -10,7 +10,7 @@ public class BonusGameTests
 	{
 		Session s = new Session();
 		PlayerPrefs.SetInt("playerlevel", level);
-		PlayerPrefs.SetString("futurebonustimer", "1");
+		PlayerPrefs.SetString("futurebonustimertext", "1");
 		s.Restart();
 		s.Do("click BonusTimer", "wait 4");
 		for (int i = 0; i < slides; i++) s.Do("click BonusSelect/SliderButtons/SlideButtonRight", "wait 1");

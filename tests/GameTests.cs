@@ -140,7 +140,7 @@ public class GameTests
 			s.Do("click BonusTimer", "wait 3");
 			Assert.Equal("Almost There!", s.Shown("nhead"));
 			Assert.Equal(100f, s.Position("BonusSelect").x);
-			PlayerPrefs.SetString("futurebonustimer", "1");
+			PlayerPrefs.SetString("futurebonustimertext", "1");
 			s.Restart();
 			Assert.Equal("00:00:00", s.Shown("bonustimer"));
 			s.Do("click BonusTimer", "wait 4");
