@@ -13,7 +13,7 @@ public class GameTests
 			Assert.Equal("2500", s.Shown("balance"));
 			Assert.Equal("1", s.Shown("level"));
 			Assert.Equal("9", s.Shown("wager"));
-			System.Func<float[]> blurs = () => Enumerable.Range(0, 5).Select(i => GameObject.Find("Reels/reel" + i + "/spinblur").transform.localPosition.y).ToArray();
+			System.Func<float[]> blurs = () => Enumerable.Range(0, 5).Select(i => s.Position("Reels/reel" + i + "/spinblur").y).ToArray();
 			s.Do("click Spin", "wait 0.3");
 			float[] scrolled = blurs();
 			s.Do("wait 0.3");
