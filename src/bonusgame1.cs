@@ -102,7 +102,7 @@ public partial class bonusgame1 : MonoBehaviour {
 			Debug.Log("The id: "+theid + " for x="+i);
 			// get sprites and paint them approriately
 
-			string currentSprite = ((Sprite)((SpriteRenderer)((Transform)((Transform)this.transform.Find("bitem"+(i+1))).transform.Find("symbol")).GetComponent(typeof(SpriteRenderer))).sprite).name;
+			string currentSprite = ((SpriteRenderer)this.transform.Find("bitem"+(i+1)).Find("symbol").GetComponent(typeof(SpriteRenderer))).sprite.name;
 
 			// This matches only when matchSprite is a string equal to the sprite name, and cards
 			// that differ fade to 25% alpha.
@@ -113,7 +113,7 @@ public partial class bonusgame1 : MonoBehaviour {
 				
 				} else {
 					//make them go in the back.. 
-					iTween.FadeTo(((Transform)this.transform.Find("bitem"+(i+1))).gameObject,iTween.Hash("alpha", 0.25f));
+					iTween.FadeTo(this.transform.Find("bitem"+(i+1)).gameObject,iTween.Hash("alpha", 0.25f));
 				}
 		}
 	}
@@ -180,7 +180,7 @@ public partial class bonusgame1 : MonoBehaviour {
 		Debug.Log("Finsih Bonus Routine!!");
 		// The default GetComponentsInChildren includes this object's own renderer and skips
 		// inactive children.
-		Component[] childrendRenderers = ((Component)this).GetComponentsInChildren(typeof(Renderer));
+		Component[] childrendRenderers = this.GetComponentsInChildren(typeof(Renderer));
 		Renderer ua;
 		
 		foreach(Renderer q in childrendRenderers){

@@ -67,7 +67,7 @@ public class bonusgame2 : MonoBehaviour {
 	}
 	
 	public virtual void  showTextElements (){
-			Component[] childrendRenderers = ((Component)((Transform)this.transform.Find("TextElements"))).GetComponentsInChildren(typeof(Renderer));
+			Component[] childrendRenderers = this.transform.Find("TextElements").GetComponentsInChildren(typeof(Renderer));
 			Renderer ua;
 			
 			foreach(Renderer q in childrendRenderers){
@@ -104,16 +104,16 @@ public class bonusgame2 : MonoBehaviour {
 			// This lookup uses the literal "bitem" while the next ones use cardPrefix, so the two
 			// must agree.
 			Transform emptyitem = transform.Find("bitem"+(i+1));
-			toggleShow(((SpriteRenderer)((Transform)emptyitem).GetComponent(typeof(SpriteRenderer))));
+			toggleShow(((SpriteRenderer)emptyitem.GetComponent(typeof(SpriteRenderer))));
 			
-			((SpriteRenderer)((Transform)emptyitem).GetComponent(typeof(SpriteRenderer))).sprite = ((SpriteRenderer)emptyBItem.GetComponent(typeof(SpriteRenderer))).sprite;
-			Transform symbol = (Transform)((Transform)this.transform.Find(cardPrefix+(i+1))).transform.Find("symbol");
-			((SpriteRenderer)((Transform)symbol).GetComponent(typeof(SpriteRenderer))).sprite = renderSprite[((int)(posArr[i]))];
+			((SpriteRenderer)emptyitem.GetComponent(typeof(SpriteRenderer))).sprite = ((SpriteRenderer)emptyBItem.GetComponent(typeof(SpriteRenderer))).sprite;
+			Transform symbol = this.transform.Find(cardPrefix+(i+1)).Find("symbol");
+			((SpriteRenderer)symbol.GetComponent(typeof(SpriteRenderer))).sprite = renderSprite[((int)(posArr[i]))];
 			
 			// The symbol, the reward text and symbolreward all read posArr[i], which keeps card
 			// i's symbol and cash paired.
-			Transform bitemreward = (Transform)((Transform)this.transform.Find(cardPrefix+(i+1))).transform.Find("reward");
-			((TextMesh)((Transform)bitemreward).GetComponent(typeof(TextMesh))).text = ("$"+reward[((int)(posArr[i]))]+string.Empty);
+			Transform bitemreward = this.transform.Find(cardPrefix+(i+1)).Find("reward");
+			((TextMesh)bitemreward.GetComponent(typeof(TextMesh))).text = ("$"+reward[((int)(posArr[i]))]+string.Empty);
 			
 			symbolreward[i] = reward[((int)(posArr[i]))];
 			
@@ -204,7 +204,7 @@ public class bonusgame2 : MonoBehaviour {
 	
 		// This hides every child renderer, text included, while finishBonusRoutine only turns off
 		// the board itself.
-		Component[] childrendRenderers = ((Component)this).GetComponentsInChildren(typeof(Renderer));
+		Component[] childrendRenderers = this.GetComponentsInChildren(typeof(Renderer));
 		Renderer ua;
 		
 		foreach(Renderer q in childrendRenderers){
@@ -271,16 +271,16 @@ public class bonusgame2 : MonoBehaviour {
 		
 		for(int i=0;i<maxNoInx;i++){
 			Transform witem = transform.Find("witem"+(i+1));
-				toggleShow(((SpriteRenderer)((Transform)witem).GetComponent(typeof(SpriteRenderer))));
+				toggleShow(((SpriteRenderer)witem.GetComponent(typeof(SpriteRenderer))));
 			
-			Transform symbol = (Transform)((Transform)witem).transform.Find("symbol");
-			((SpriteRenderer)((Transform)symbol).GetComponent(typeof(SpriteRenderer))).sprite = renderSprite[((int)(winners[i]))];
-			toggleShow(((SpriteRenderer)((Transform)symbol).GetComponent(typeof(SpriteRenderer))));
+			Transform symbol = witem.Find("symbol");
+			((SpriteRenderer)symbol.GetComponent(typeof(SpriteRenderer))).sprite = renderSprite[((int)(winners[i]))];
+			toggleShow(((SpriteRenderer)symbol.GetComponent(typeof(SpriteRenderer))));
 			
-			Vector3 symbolPos = ((Transform)symbol).transform.position;
+			Vector3 symbolPos = symbol.transform.position;
 			// This is a world y, equal to the default yWStart.
 			symbolPos.y = 0.35f;
-			((Transform)symbol).transform.position = symbolPos;
+			symbol.transform.position = symbolPos;
 			string currentBonusSymbol = "bonussymbol_"+(((renderSprite[((int)(winners[i]))])).name);
 			// After three symbols the string reads
 			// "'bonussymbol_A';'bonussymbol_B';'bonussymbol_C';", using each sprite's name.

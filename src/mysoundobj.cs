@@ -26,7 +26,6 @@ public class mysoundobj
     /// </summary>
     public virtual void play()
     {
-        ((Component)((theGame)((Component)GameObject.Find("MainGameObject").GetComponent(typeof(theGame)))))
-                    .SendMessage("playthis", this.src);
+        ((theGame)GameObject.Find("MainGameObject").GetComponent(typeof(theGame))).SendMessage("playthis", this.src);
     }
 }

@@ -59,7 +59,7 @@ public class reelSpin : MonoBehaviour
 
 	public virtual void hideChildren(object todo)
 	{
-		Component[] componentsInChildren = ((Component)this.transform.Find("ReelHolder")).GetComponentsInChildren(typeof(Renderer));
+		Component[] componentsInChildren = this.transform.Find("ReelHolder").GetComponentsInChildren(typeof(Renderer));
 		foreach (Renderer renderer in componentsInChildren)
 		{
 			renderer.enabled = !RuntimeServices.ToBool(todo);

@@ -46,7 +46,7 @@ public class slider : MonoBehaviour
 
 	public virtual void showSliderButtons()
 	{
-		Component[] componentsInChildren = ((Component)this.transform.Find("SliderButtons")).GetComponentsInChildren(typeof(Renderer));
+		Component[] componentsInChildren = this.transform.Find("SliderButtons").GetComponentsInChildren(typeof(Renderer));
 		foreach (Renderer renderer in componentsInChildren)
 		{
 			renderer.enabled = true;
@@ -114,7 +114,7 @@ public class slider : MonoBehaviour
 
 	public virtual void showElements()
 	{
-		Component[] componentsInChildren = ((Component)this.transform.Find("BonusGames")).GetComponentsInChildren(typeof(Renderer));
+		Component[] componentsInChildren = this.transform.Find("BonusGames").GetComponentsInChildren(typeof(Renderer));
 		foreach (Renderer renderer in componentsInChildren)
 		{
 			renderer.enabled = true;

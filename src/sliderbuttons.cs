@@ -22,15 +22,15 @@ public class sliderbuttons : MonoBehaviour
         // Presses arriving during the pause fall through to yield break and are dropped.
         if (this.clickAllowed)
         {
-            ((theGame)((Component)GameObject.Find("MainGameObject").GetComponent(typeof(theGame)))).beep2.play();
+            ((theGame)GameObject.Find("MainGameObject").GetComponent(typeof(theGame))).beep2.play();
             this.clickAllowed = false;
-            if (((UnityEngine.Object)this).name == "SlideButtonRight")
+            if (this.name == "SlideButtonRight")
             {
                 this.callSlide("Right");
             }
             else
             {
-                if (((UnityEngine.Object)this).name == "SlideButtonLeft")
+                if (this.name == "SlideButtonLeft")
                 {
                     this.callSlide("Left");
                 }
@@ -41,7 +41,7 @@ public class sliderbuttons : MonoBehaviour
             }
             // Unity runs OnMouseUp as a coroutine because it returns IEnumerator, so this wait
             // does not block the frame.
-            yield return (object)new WaitForSeconds(0.5f);
+            yield return new WaitForSeconds(0.5f);
             this.clickAllowed = true;
         }
         yield break;
@@ -49,7 +49,7 @@ public class sliderbuttons : MonoBehaviour
     public virtual void callSlide(object d)
     {
         // The message goes to the object two levels up, so the button must sit at that depth.
-        GameObject gameObject = ((Component)((Component)this.transform.parent.parent)).gameObject;
+        GameObject gameObject = this.transform.parent.parent.gameObject;
         // Builds "slideRight", "slideLeft" or "slideClick"; SendMessage with no options logs an
         // error if no receiver has that method.
         gameObject.SendMessage((RuntimeServices.op_Addition("slide", d)));

@@ -13,7 +13,7 @@ public class spinblur : MonoBehaviour
     }
     public virtual void Start()
     {
-        this.initPosition = ((Component)this).gameObject.transform.position;
+        this.initPosition = this.transform.position;
     }
     /// <summary>
     /// Scrolls the texture vertically by elapsed time; ran is never assigned here, so it stays
@@ -23,7 +23,7 @@ public class spinblur : MonoBehaviour
     {
         if (this.isSpinning)
         {
-            ((Component)this).renderer.material.mainTextureOffset = (new Vector2(((float)0), ((float)Time.time * 1f + this.ran)));
+            this.renderer.material.mainTextureOffset = new Vector2(0, Time.time + this.ran);
         }
     }
     public virtual void Main()

@@ -19,7 +19,7 @@ public class spinblurNGUI : MonoBehaviour
     }
     public virtual void Start()
     {
-        this.initPosition = ((Component)this).gameObject.transform.localPosition;
+        this.initPosition = this.transform.localPosition;
         this.tOffset = this.initPosition.y;
         // Random start so reels do not line up; e.g. initial y 0 and ran 1200 gives a start of
         // -1200.
@@ -30,12 +30,12 @@ public class spinblurNGUI : MonoBehaviour
     public virtual void startSpin()
     {
         this.isSpinning = true;
-        NGUITools.SetActive(((Component)this).gameObject, true);
+        NGUITools.SetActive(this.gameObject, true);
     }
     public virtual void stopSpin()
     {
         this.isSpinning = false;
-        NGUITools.SetActive(((Component)this).gameObject, false);
+        NGUITools.SetActive(this.gameObject, false);
     }
     public virtual void Update()
     {
@@ -45,14 +45,12 @@ public class spinblurNGUI : MonoBehaviour
             this.tOffset += -1 * this.scrollSpeed * Time.deltaTime;
             // The check reads the position from the last frame, so y can sit below -1667 for one
             // frame before wrapping.
-            if (!(((Component)this).transform.localPosition.y >= -1667))
+            if (!(this.transform.localPosition.y >= -1667))
             {
                 // Wraps back to the original position; the random start only offsets the first pass.
                 this.tOffset = this.initPosition.y;
             }
-            float y;
-            Vector3 vector;
-            ((Component)this).transform.localPosition = (vector = new Vector3(((float)((Component)this).transform.localPosition.x), (y = this.tOffset), ((float)((Component)this).transform.localPosition.z)));
+            this.transform.localPosition = new Vector3(this.transform.localPosition.x, this.tOffset, this.transform.localPosition.z);
         }
     }
     public virtual void Main()

@@ -40,7 +40,7 @@ public class timer : MonoBehaviour
 		else if (!timerExpired)
 		{
 			Debug.Log("GAME OVER");
-			((TextMesh)((Component)this).GetComponent(typeof(TextMesh))).text = "00:00:00";
+			((TextMesh)GetComponent(typeof(TextMesh))).text = "00:00:00";
 			timerExpired = true;
 		}
 		if (resetTimer == flag) resetingTimer();
@@ -81,7 +81,7 @@ public class timer : MonoBehaviour
 		num -= num4 * 60f;
 		string text = ((!(num2 > 0f)) ? string.Empty : (num2 + " days ")) + LeadingZero(num3) + ":" + LeadingZero(num4) + ":" + LeadingZero(Mathf.Floor(num));
 		timerstr = text;
-		((TextMesh)((Component)this).GetComponent(typeof(TextMesh))).text = timerstr;
+		((TextMesh)GetComponent(typeof(TextMesh))).text = timerstr;
 	}
 
 	public virtual string LeadingZero(float t)
