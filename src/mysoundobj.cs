@@ -12,14 +12,8 @@ public class mysoundobj
     /// </summary>
     public mysoundobj(object id, object src)
     {
-        mysoundobj mysoundobj = this;
-        object obj2 = id;
-        if (!(obj2 is string)) obj2 = RuntimeServices.Coerce(obj2, typeof(string));
-        mysoundobj.id = (string)obj2;
-        mysoundobj mysoundobj2 = this;
-        object obj3 = src;
-        if (!(obj3 is AudioClip)) obj3 = RuntimeServices.Coerce(obj3, typeof(AudioClip));
-        mysoundobj2.src = (AudioClip)obj3;
+        this.id = (string)RuntimeServices.Coerce(id, typeof(string));
+        this.src = (AudioClip)RuntimeServices.Coerce(src, typeof(AudioClip));
     }
     /// <summary>
     /// Needs an object named MainGameObject carrying theGame, which must handle playthis.

@@ -105,7 +105,7 @@ public class paytableslider : MonoBehaviour
         // which opens "BonusGame1".
         int z = elemPos[Mathf.FloorToInt(slideCount / 2)];
         string game = Boo.Lang.Runtime.RuntimeServices.op_Addition("BonusGame", (object)(z + 1));
-        StartCoroutine_Auto(openGame(game));
+        StartCoroutine(openGame(game));
     }
 
     public virtual void slideRight()
@@ -139,14 +139,14 @@ public class paytableslider : MonoBehaviour
         }
     }
 
-    public virtual void createSlide(  int x,  float i )
+    public virtual void createSlide(  int index,  float x )
     {
         GameObject go = ((GameObject) Instantiate(emptySlide, transform.position, Quaternion.identity));
-        ((SpriteRenderer) go.GetComponent(typeof(SpriteRenderer))).sprite = slides[x];
-        go.name = Boo.Lang.Runtime.RuntimeServices.op_Addition("bonusgame", (object)(x + 1));
+        ((SpriteRenderer) go.GetComponent(typeof(SpriteRenderer))).sprite = slides[index];
+        go.name = Boo.Lang.Runtime.RuntimeServices.op_Addition("bonusgame", (object)(index + 1));
         go.transform.parent = GameObject.Find("BonusGames").transform;
         Vector3 newpos = go.transform.position;
-        newpos.x = i;
+        newpos.x = x;
         go.transform.position = newpos;
         newpos.y = yOffset;
         go.transform.position = newpos;
@@ -156,11 +156,11 @@ public class paytableslider : MonoBehaviour
         go.transform.position = newpos;
         GameObject go2 = ((GameObject) Instantiate(emptySlide, transform.position, Quaternion.identity));
         ((SpriteRenderer) go2.GetComponent(typeof(SpriteRenderer))).sprite = bonusButtons[0];
-        go2.name = Boo.Lang.Runtime.RuntimeServices.op_Addition("bonusbutton", (object)(x + 1));
+        go2.name = Boo.Lang.Runtime.RuntimeServices.op_Addition("bonusbutton", (object)(index + 1));
         // The parent is found by the name given just above, so slide names must stay unique.
-        go2.transform.parent = GameObject.Find(Boo.Lang.Runtime.RuntimeServices.op_Addition("bonusgame", (object)(x + 1))).transform;
+        go2.transform.parent = GameObject.Find(Boo.Lang.Runtime.RuntimeServices.op_Addition("bonusgame", (object)(index + 1))).transform;
         Vector3 newpos2 = go2.transform.position;
-        newpos2.x = i;
+        newpos2.x = x;
         go2.transform.position = newpos2;
         newpos2.y = yOffset - 1.4f;
         go2.transform.position = newpos2;
@@ -168,22 +168,22 @@ public class paytableslider : MonoBehaviour
         go2.transform.position = newpos2;
         Sprite[] spr = ((theGame) GameObject.Find("MainGameObject").GetComponent(typeof(theGame))).SymbolSprites;
         GameObject go1 = ((GameObject) Instantiate(emptySlide, transform.position, Quaternion.identity));
-        ((SpriteRenderer) go1.GetComponent(typeof(SpriteRenderer))).sprite = spr[bonusImageIndexes[2 * x]];
-        go1.name = Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("bonussymbol", (object)(x + 1)), "a");
-        go1.transform.parent = GameObject.Find(Boo.Lang.Runtime.RuntimeServices.op_Addition("bonusgame", (object)(x + 1))).transform;
+        ((SpriteRenderer) go1.GetComponent(typeof(SpriteRenderer))).sprite = spr[bonusImageIndexes[2 * index]];
+        go1.name = Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("bonussymbol", (object)(index + 1)), "a");
+        go1.transform.parent = GameObject.Find(Boo.Lang.Runtime.RuntimeServices.op_Addition("bonusgame", (object)(index + 1))).transform;
         Vector3 newpos1 = go1.transform.position;
-        newpos1.x = i - 0.8f;
+        newpos1.x = x - 0.8f;
         go1.transform.position = newpos1;
         newpos1.y = yOffset + 0.5f;
         go1.transform.position = newpos1;
         newpos1.z = go.transform.position.z - 0.01f;
         go1.transform.position = newpos1;
         GameObject go11 = ((GameObject) Instantiate(emptySlide, transform.position, Quaternion.identity));
-        ((SpriteRenderer) go11.GetComponent(typeof(SpriteRenderer))).sprite = spr[bonusImageIndexes[2 * x + 1]];
-        go11.name = Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("bonussymbol", (object)(x + 1)), "b");
-        go11.transform.parent = GameObject.Find(Boo.Lang.Runtime.RuntimeServices.op_Addition("bonusgame", (object)(x + 1))).transform;
+        ((SpriteRenderer) go11.GetComponent(typeof(SpriteRenderer))).sprite = spr[bonusImageIndexes[2 * index + 1]];
+        go11.name = Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("bonussymbol", (object)(index + 1)), "b");
+        go11.transform.parent = GameObject.Find(Boo.Lang.Runtime.RuntimeServices.op_Addition("bonusgame", (object)(index + 1))).transform;
         Vector3 newpos11 = go11.transform.position;
-        newpos11.x = i + 0.8f;
+        newpos11.x = x + 0.8f;
         go11.transform.position = newpos11;
         newpos11.y = yOffset + 0.5f;
         go11.transform.position = newpos11;

@@ -14,13 +14,10 @@ public class ratethisapp : MonoBehaviour
 
 	public virtual void Start()
 	{
-		int num = 20;
 		Vector3 vector = this.transform.position;
-		float x;
 		// Parks the panel at x = 20, outside the view, until startScreen is called.
-		vector.x = x = (float)num;
-		Vector3 vector2;
-		this.transform.position = vector2 = vector;
+		vector.x = 20;
+		this.transform.position = vector;
 		this.startPos = this.transform.position;
 	}
 

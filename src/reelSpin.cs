@@ -48,7 +48,7 @@ public class reelSpin : MonoBehaviour
 			this.playStartSpin();
 		}
 		this.spinblurlScript.startSpin();
-		this.StartCoroutine_Auto(this.finishSpin());
+		this.StartCoroutine(this.finishSpin());
 	}
 
 	public virtual void playStartSpin()
@@ -72,10 +72,9 @@ public class reelSpin : MonoBehaviour
 
 	public virtual IEnumerator finishSpin()
 	{
-		bool flag = true;
 		// With animations skipped, this spin's wait shrinks to 0.1 s.
 		float duration = this.spinDuration;
-		if (((theGame)GameObject.Find("MainGameObject").GetComponent(typeof(theGame))).scipAnim == flag)
+		if (((theGame)GameObject.Find("MainGameObject").GetComponent(typeof(theGame))).scipAnim)
 		{
 			duration = 0.1f;
 		}

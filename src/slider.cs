@@ -10,21 +10,17 @@ public class slider : MonoBehaviour
 {
 	public virtual void Start()
 	{
-		int num = 0;
 		Vector3 vector = this.transform.position;
-		float x;
 		// The parent is moved to x = 0 while the slides are built and placed, then sent to x = 100
 		// below. This keeps the carousel off screen until dropInPlace brings it back to x = 0.
-		vector.x = (x = (float)num);
+		vector.x = 0;
 		this.transform.position = vector;
 		this.ge = GameObject.Find("BonusGames");
 		this.initSlides();
 		// The argument is not used. Slides are placed from posArr in elemPos order.
 		this.positionSlides(1);
-		int num2 = 100;
 		Vector3 vector2 = this.transform.position;
-		float x2;
-		vector2.x = (x2 = (float)num2);
+		vector2.x = 100;
 		this.transform.position = vector2;
 		this.startPos = this.transform.position;
 	}
@@ -128,21 +124,11 @@ public class slider : MonoBehaviour
 		yield return new WaitForSeconds(1f);
 		// The name is converted to a string twice, once for each Find, because game may arrive as
 		// any object.
-		object obj = game;
-		if (!(obj is string))
-		{
-			obj = RuntimeServices.Coerce(obj, typeof(string));
-		}
-		GameObject gameObject = GameObject.Find((string)obj);
+		GameObject gameObject = GameObject.Find((string)RuntimeServices.Coerce(game, typeof(string)));
 		// dropInPlace moves the object to x = 0 over one second. startGame is sent straight away
 		// and does not wait for that move.
 		this.dropInPlace(gameObject);
-		object obj2 = game;
-		if (!(obj2 is string))
-		{
-			obj2 = RuntimeServices.Coerce(obj2, typeof(string));
-		}
-		GameObject.Find((string)obj2).SendMessage("startGame");
+		GameObject.Find((string)RuntimeServices.Coerce(game, typeof(string))).SendMessage("startGame");
 	}
 
 	public virtual void playBeep()
@@ -157,11 +143,9 @@ public class slider : MonoBehaviour
 		// does not.
 		for (int i = 0; i < this.arrLevelOpens.Length; i++)
 		{
-			string text = RuntimeServices.op_Addition("bonusbutton", i + 1);
-			int num = this.arrLevelOpens[i];
-			if (level >= num)
+			if (level >= this.arrLevelOpens[i])
 			{
-				((SpriteRenderer)GameObject.Find(text).GetComponent(typeof(SpriteRenderer))).sprite = this.bonusButtons[0];
+				((SpriteRenderer)GameObject.Find(RuntimeServices.op_Addition("bonusbutton", i + 1)).GetComponent(typeof(SpriteRenderer))).sprite = this.bonusButtons[0];
 			}
 		}
 	}
@@ -173,12 +157,11 @@ public class slider : MonoBehaviour
 		// right after start picks index 0, which is "BonusGame1". Before that call, hideNotif
 		// sends the name to Find with a capital "B" and a different case from the "bonusgame"
 		// names made in createSlide.
-		int num = this.elemPos[(int)Mathf.Floor((float)(this.slideCount / 2))];
-		string text = RuntimeServices.op_Addition("BonusGame", num + 1);
-		int num2 = this.arrLevelOpens[num];
-		if (this.currentLevel >= num2)
+		int slide = this.elemPos[this.slideCount / 2];
+		string game = RuntimeServices.op_Addition("BonusGame", slide + 1);
+		if (this.currentLevel >= this.arrLevelOpens[slide])
 		{
-			this.StartCoroutine_Auto(this.openGame(text));
+			this.StartCoroutine(this.openGame(game));
 		}
 	}
 
@@ -198,107 +181,80 @@ public class slider : MonoBehaviour
 	{
 		// Every slide uses the width of slide 0 plus the gap, so all slide sprites are expected to
 		// be the same width.
-		float num = this.slides[0].bounds.size.x + this.slideSpace;
-		this.slideWidth = num;
+		float width = this.slides[0].bounds.size.x + this.slideSpace;
+		this.slideWidth = width;
 		this.slideCount = this.slides.Length;
 		// The slides start half the count to the left, so they straddle the centre. Example: with
 		// 8 slides of width 3, x runs -12, -9 and so on up to 9.
-		float num2 = (float)(-(float)(this.slideCount / 2)) * num;
+		float x = -(this.slideCount / 2) * width;
 		for (int i = 0; i < this.slideCount; i++)
 		{
 			// posArr is indexed by slot. positionSlides reads these values back through elemPos.
-			this.posArr[i] = num2;
-			this.createSlide(i, num2);
-			num2 += num;
+			this.posArr[i] = x;
+			this.createSlide(i, x);
+			x += width;
 		}
 	}
 
-	/// <summary>
-	/// Here x is the slide index and i is the x position, the reverse of what the names suggest.
-	/// </summary>
-	public virtual void createSlide(int x, float i)
+	public virtual void createSlide(int index, float x)
 	{
 		GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(this.emptySlide, this.transform.position, Quaternion.identity);
-		((SpriteRenderer)gameObject.GetComponent(typeof(SpriteRenderer))).sprite = this.slides[x];
-		gameObject.name = RuntimeServices.op_Addition("bonusgame", x + 1);
+		((SpriteRenderer)gameObject.GetComponent(typeof(SpriteRenderer))).sprite = this.slides[index];
+		gameObject.name = RuntimeServices.op_Addition("bonusgame", index + 1);
 		gameObject.transform.parent = GameObject.Find("BonusGames").transform;
-		float num = i;
 		Vector3 vector = gameObject.transform.position;
-		float x2;
-		vector.x = (x2 = num);
+		vector.x = x;
 		gameObject.transform.position = vector;
-		float num2 = this.yOffset;
 		Vector3 vector2 = gameObject.transform.position;
-		float y;
-		vector2.y = (y = num2);
+		vector2.y = this.yOffset;
 		gameObject.transform.position = vector2;
 		UnityEngine.Debug.Log(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("game:", gameObject.name), " y-pos:"), gameObject.transform.position.y), " yOffset:"), this.yOffset));
 		// Each layer sits 0.01 closer to the camera than its parent, so the button and symbols
 		// draw over the slide.
-		float num3 = this.transform.position.z - 0.01f;
 		Vector3 vector3 = gameObject.transform.position;
-		float z;
-		vector3.z = (z = num3);
+		vector3.z = this.transform.position.z - 0.01f;
 		gameObject.transform.position = vector3;
 		GameObject gameObject2 = (GameObject)UnityEngine.Object.Instantiate(this.emptySlide, this.transform.position, Quaternion.identity);
-		((SpriteRenderer)gameObject2.GetComponent(typeof(SpriteRenderer))).sprite = this.bonusButtons[x];
-		gameObject2.name = RuntimeServices.op_Addition("bonusbutton", x + 1);
+		((SpriteRenderer)gameObject2.GetComponent(typeof(SpriteRenderer))).sprite = this.bonusButtons[index];
+		gameObject2.name = RuntimeServices.op_Addition("bonusbutton", index + 1);
 		// The lookup by name relies on the slide made just above keeping the name "bonusgame"
 		// followed by its 1-based index.
-		gameObject2.transform.parent = GameObject.Find(RuntimeServices.op_Addition("bonusgame", x + 1)).transform;
-		float num4 = i;
+		gameObject2.transform.parent = GameObject.Find(RuntimeServices.op_Addition("bonusgame", index + 1)).transform;
 		Vector3 vector4 = gameObject2.transform.position;
-		float x3;
-		vector4.x = (x3 = num4);
+		vector4.x = x;
 		gameObject2.transform.position = vector4;
-		float num5 = this.yOffset - 1.4f;
 		Vector3 vector5 = gameObject2.transform.position;
-		float y2;
-		vector5.y = (y2 = num5);
+		vector5.y = this.yOffset - 1.4f;
 		gameObject2.transform.position = vector5;
-		float num6 = gameObject.transform.position.z - 0.01f;
 		Vector3 vector6 = gameObject2.transform.position;
-		float z2;
-		vector6.z = (z2 = num6);
+		vector6.z = gameObject.transform.position.z - 0.01f;
 		gameObject2.transform.position = vector6;
 		Sprite[] symbolSprites = ((theGame)GameObject.Find("MainGameObject").GetComponent(typeof(theGame))).SymbolSprites;
 		GameObject gameObject3 = (GameObject)UnityEngine.Object.Instantiate(this.emptySlide, this.transform.position, Quaternion.identity);
-		((SpriteRenderer)gameObject3.GetComponent(typeof(SpriteRenderer))).sprite = symbolSprites[this.bonusImageIndexes[2 * x]];
-		gameObject3.name = RuntimeServices.op_Addition(RuntimeServices.op_Addition("bonussymbol", x + 1), "a");
-		gameObject3.transform.parent = GameObject.Find(RuntimeServices.op_Addition("bonusgame", x + 1)).transform;
-		float num7 = i - 0.8f;
+		((SpriteRenderer)gameObject3.GetComponent(typeof(SpriteRenderer))).sprite = symbolSprites[this.bonusImageIndexes[2 * index]];
+		gameObject3.name = RuntimeServices.op_Addition(RuntimeServices.op_Addition("bonussymbol", index + 1), "a");
+		gameObject3.transform.parent = GameObject.Find(RuntimeServices.op_Addition("bonusgame", index + 1)).transform;
 		Vector3 vector7 = gameObject3.transform.position;
-		float x4;
-		vector7.x = (x4 = num7);
+		vector7.x = x - 0.8f;
 		gameObject3.transform.position = vector7;
-		float num8 = this.yOffset + 0.5f;
 		Vector3 vector8 = gameObject3.transform.position;
-		float y3;
-		vector8.y = (y3 = num8);
+		vector8.y = this.yOffset + 0.5f;
 		gameObject3.transform.position = vector8;
-		float num9 = gameObject.transform.position.z - 0.01f;
 		Vector3 vector9 = gameObject3.transform.position;
-		float z3;
-		vector9.z = (z3 = num9);
+		vector9.z = gameObject.transform.position.z - 0.01f;
 		gameObject3.transform.position = vector9;
 		GameObject gameObject4 = (GameObject)UnityEngine.Object.Instantiate(this.emptySlide, this.transform.position, Quaternion.identity);
-		((SpriteRenderer)gameObject4.GetComponent(typeof(SpriteRenderer))).sprite = symbolSprites[this.bonusImageIndexes[2 * x + 1]];
-		gameObject4.name = RuntimeServices.op_Addition(RuntimeServices.op_Addition("bonussymbol", x + 1), "b");
-		gameObject4.transform.parent = GameObject.Find(RuntimeServices.op_Addition("bonusgame", x + 1)).transform;
-		float num10 = i + 0.8f;
+		((SpriteRenderer)gameObject4.GetComponent(typeof(SpriteRenderer))).sprite = symbolSprites[this.bonusImageIndexes[2 * index + 1]];
+		gameObject4.name = RuntimeServices.op_Addition(RuntimeServices.op_Addition("bonussymbol", index + 1), "b");
+		gameObject4.transform.parent = GameObject.Find(RuntimeServices.op_Addition("bonusgame", index + 1)).transform;
 		Vector3 vector10 = gameObject4.transform.position;
-		float x5;
-		vector10.x = (x5 = num10);
+		vector10.x = x + 0.8f;
 		gameObject4.transform.position = vector10;
-		float num11 = this.yOffset + 0.5f;
 		Vector3 vector11 = gameObject4.transform.position;
-		float y4;
-		vector11.y = (y4 = num11);
+		vector11.y = this.yOffset + 0.5f;
 		gameObject4.transform.position = vector11;
-		float num12 = gameObject.transform.position.z - 0.01f;
 		Vector3 vector12 = gameObject4.transform.position;
-		float z4;
-		vector12.z = (z4 = num12);
+		vector12.z = gameObject.transform.position.z - 0.01f;
 		gameObject4.transform.position = vector12;
 	}
 
@@ -306,12 +262,9 @@ public class slider : MonoBehaviour
 	{
 		for (int i = 0; i < this.elemPos.Length; i++)
 		{
-			int num = this.elemPos[i] + 1;
-			GameObject gameObject = GameObject.Find(RuntimeServices.op_Addition("bonusgame", num));
-			object obj = this.posArr[i];
+			GameObject gameObject = GameObject.Find(RuntimeServices.op_Addition("bonusgame", this.elemPos[i] + 1));
 			Vector3 vector = gameObject.transform.position;
-			float x;
-			vector.x = (x = RuntimeServices.UnboxSingle(obj));
+			vector.x = RuntimeServices.UnboxSingle(this.posArr[i]);
 			gameObject.transform.position = vector;
 		}
 	}
@@ -324,41 +277,31 @@ public class slider : MonoBehaviour
 	{
 		if (thevalue == 1)
 		{
-			int num2 = this.elemPos[0] + 1;
-			GameObject gameObject = GameObject.Find(RuntimeServices.op_Addition("bonusgame", num2));
-			float num3 = gameObject.transform.position.x;
-			num3 += this.slideWidth * (float)this.slideCount;
-			float num4 = num3;
+			GameObject gameObject = GameObject.Find(RuntimeServices.op_Addition("bonusgame", this.elemPos[0] + 1));
 			Vector3 vector = gameObject.transform.position;
-			float x;
-			vector.x = (x = num4);
+			vector.x += this.slideWidth * this.slideCount;
 			gameObject.transform.position = vector;
 		}
 		else
 		{
-			int num5 = this.elemPos[this.slideCount - 1] + 1;
-			GameObject gameObject2 = GameObject.Find(RuntimeServices.op_Addition("bonusgame", num5));
-			float num6 = gameObject2.transform.position.x;
-			num6 -= this.slideWidth * (float)this.slideCount;
-			float num7 = num6;
+			GameObject gameObject2 = GameObject.Find(RuntimeServices.op_Addition("bonusgame", this.elemPos[this.slideCount - 1] + 1));
 			Vector3 vector2 = gameObject2.transform.position;
-			float x2;
-			vector2.x = (x2 = num7);
+			vector2.x -= this.slideWidth * this.slideCount;
 			gameObject2.transform.position = vector2;
 		}
 		for (int i = 0; i < this.elemPos.Length; i++)
 		{
-			int num8 = this.elemPos[i] + thevalue;
+			int next = this.elemPos[i] + thevalue;
 			// The index wraps within 0 to slideCount - 1. This only works for steps of ±1.
-			if (num8 > this.slideCount - 1)
+			if (next > this.slideCount - 1)
 			{
-				num8 = 0;
+				next = 0;
 			}
-			if (num8 < 0)
+			if (next < 0)
 			{
-				num8 = this.slideCount - 1;
+				next = this.slideCount - 1;
 			}
-			this.elemPos[i] = num8;
+			this.elemPos[i] = next;
 		}
 		this.EstablishSlide(thevalue);
 	}
@@ -369,12 +312,12 @@ public class slider : MonoBehaviour
 		// The parent moves by target units for each step, against the direction of the step.
 		// target needs to match slideWidth, or the slides drift out of the slots they are meant to
 		// fill.
-		float num = (float)(-(float)d) * this.target;
+		float offset = -d * this.target;
 		iTween.MoveTo(this.ge.gameObject, new Hash
 		{
 			{
 				"x",
-				vector.x + num
+				vector.x + offset
 			},
 			{
 				"y",
@@ -397,10 +340,8 @@ public class slider : MonoBehaviour
 
 	public virtual void ApplySlide(float position)
 	{
-		float num = position;
 		Vector3 vector = this.ge.transform.position;
-		float x;
-		vector.x = (x = num);
+		vector.x = position;
 		this.ge.transform.position = vector;
 	}
 

@@ -29,7 +29,6 @@ public class timer : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool flag = true;
 		// Once the value reaches zero the label is set once and timerExpired stops repeats until a
 		// reset.
 		if (!(myTimer <= 0))
@@ -43,15 +42,15 @@ public class timer : MonoBehaviour
 			((TextMesh)GetComponent(typeof(TextMesh))).text = "00:00:00";
 			timerExpired = true;
 		}
-		if (resetTimer == flag) resetingTimer();
+		if (resetTimer) resetingTimer();
 	}
 
 	public virtual void saveFutureTime()
 	{
 		// Example: with the default 120 minutes the end time is now plus 7200 seconds.
-		double num = getNow() + (double)timerMinutes * 60.0;
+		double endTime = getNow() + (double)timerMinutes * 60.0;
 		// Kept as text: a float of epoch seconds is only good to about two minutes.
-		PlayerPrefs.SetString("futurebonustimertext", num.ToString("R", System.Globalization.CultureInfo.InvariantCulture));
+		PlayerPrefs.SetString("futurebonustimertext", endTime.ToString("R", System.Globalization.CultureInfo.InvariantCulture));
 	}
 
 	public virtual double getNow()
@@ -71,23 +70,21 @@ public class timer : MonoBehaviour
 
 	public virtual void UpdateTimer(float TotalSeconds)
 	{
-		float num = TotalSeconds;
+		float seconds = TotalSeconds;
 		// Example: 90061 seconds gives 1 day, 01 hours, 01 minutes, 01 seconds.
-		float num2 = Mathf.Floor(num / 86400f);
-		num -= num2 * 86400f;
-		float num3 = Mathf.Floor(num / 3600f);
-		num -= num3 * 3600f;
-		float num4 = Mathf.Floor(num / 60f);
-		num -= num4 * 60f;
-		string text = ((!(num2 > 0f)) ? string.Empty : (num2 + " days ")) + LeadingZero(num3) + ":" + LeadingZero(num4) + ":" + LeadingZero(Mathf.Floor(num));
-		timerstr = text;
+		float days = Mathf.Floor(seconds / 86400f);
+		seconds -= days * 86400f;
+		float hours = Mathf.Floor(seconds / 3600f);
+		seconds -= hours * 3600f;
+		float minutes = Mathf.Floor(seconds / 60f);
+		seconds -= minutes * 60f;
+		timerstr = ((!(days > 0f)) ? string.Empty : (days + " days ")) + LeadingZero(hours) + ":" + LeadingZero(minutes) + ":" + LeadingZero(Mathf.Floor(seconds));
 		((TextMesh)GetComponent(typeof(TextMesh))).text = timerstr;
 	}
 
 	public virtual string LeadingZero(float t)
 	{
-		string text = string.Empty;
-		text = ((!(t >= 10f)) ? ("0" + t.ToString("#")) : t.ToString("#"));
+		string text = ((!(t >= 10f)) ? ("0" + t.ToString("#")) : t.ToString("#"));
 		if (t < 0f || t.ToString("#") == "0" || t.ToString("#") == "60") text = "00";
         if (t.ToString("#") == "10") text = "10";
         if (text == "0") text = "00";
