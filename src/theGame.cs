@@ -232,48 +232,38 @@ public class theGame : MonoBehaviour
 		// Design aspect ratio of the background art. A wider screen stretches x by the ratio, a
 		// narrower one stretches y; for example 16:9 (1.778) gives x = 1.778 / 1.499 ≈ 1.19.
 		float arw = 1.49926794f;
-		int num = Screen.currentResolution.width;
-		int num2 = Screen.currentResolution.height;
-		int width = Screen.width;
-		int height = Screen.height;
-		float num3 = 1f * (float)width / (float)height;
-		if ((double)num3 > arw)
+		float aspect = 1f * Screen.width / Screen.height;
+		if (aspect > arw)
 		{
-			float num4 = 1f * num3 / arw;
 			Vector3 localScale = GameObject.Find("background").transform.localScale;
-			localScale.x = num4;
+			localScale.x = aspect / arw;
 			GameObject.Find("background").transform.localScale = localScale;
 		}
 		else
 		{
-			float num4 = 1f * arw / num3;
 			Vector3 localScale2 = GameObject.Find("background").transform.localScale;
-			localScale2.y = num4;
+			localScale2.y = arw / aspect;
 			GameObject.Find("background").transform.localScale = localScale2;
 		}
-		float y2 = 0.890625f;
 		Vector3 localScale3 = GameObject.Find("splash").transform.localScale;
-		localScale3.y = y2;
+		localScale3.y = 0.890625f;
 		GameObject.Find("splash").transform.localScale = localScale3;
-		if ((double)num3 > arw)
+		if (aspect > arw)
 		{
-			float num4 = 1f * num3 / arw;
 			Vector3 localScale = GameObject.Find("splash").transform.localScale;
-			localScale.x = num4;
+			localScale.x = aspect / arw;
 			GameObject.Find("splash").transform.localScale = localScale;
 		}
 		else
 		{
-			float num4 = 1f * arw / num3;
 			Vector3 localScale2 = GameObject.Find("splash").transform.localScale;
-			localScale2.y = num4;
+			localScale2.y = arw / aspect;
 			GameObject.Find("splash").transform.localScale = localScale2;
 		}
 		// Moves bigwin aside before the splash animation; showBigWin puts x back to 0 when it
 		// finishes.
-		int num5 = 15;
 		Vector3 position = GameObject.Find("bigwin").transform.position;
-		position.x = num5;
+		position.x = 15;
 		GameObject.Find("bigwin").transform.position = position;
 		StartCoroutine(showBigWin(true));
 		yield return new WaitForSeconds(2f);
@@ -305,15 +295,15 @@ public class theGame : MonoBehaviour
 		{
 			PlayerPrefs.SetInt("rateshown", 0);
 		}
-		int @int = PlayerPrefs.GetInt("rateshown");
-		UnityEngine.Debug.Log("rateshown:" + @int);
+		int rateShown = PlayerPrefs.GetInt("rateshown");
+		UnityEngine.Debug.Log("rateshown:" + rateShown);
 		// The rating prompt is shown at most 5 times over the install's lifetime; after that the
 		// interstitial ad is shown instead.
-		if (@int < 5)
+		if (rateShown < 5)
 		{
 			coins.play();
 			GameObject.Find("ratethisapp").SendMessage("startScreen");
-			PlayerPrefs.SetInt("rateshown", @int + 1);
+			PlayerPrefs.SetInt("rateshown", rateShown + 1);
 		}
 		else
 		{
@@ -330,8 +320,7 @@ public class theGame : MonoBehaviour
 		{
 			PlayerPrefs.SetInt("rateus", 0);
 		}
-		int @int = PlayerPrefs.GetInt("rateus");
-		if (@int == 0)
+		if (PlayerPrefs.GetInt("rateus") == 0)
 		{
 			Hash json = new Hash
 			{
@@ -407,7 +396,6 @@ public class theGame : MonoBehaviour
 
 	public void makeAcheivementTable()
 	{
-		theGame theGame = this;
 		Hash hash = new Hash();
 		hash.Add("ach3a", new object[6]
 		{
@@ -685,7 +673,7 @@ public class theGame : MonoBehaviour
 			5, 
 			8
 		});
-		theGame.achtable = hash;
+		achtable = hash;
 		UnityEngine.Debug.Log("achtable size:" + achtable.Count);
 		// y is passed to generateAchItem as a fixed -4 for every row; the UITable.Reposition call
 		// at the end lays the rows out.
@@ -1013,10 +1001,9 @@ public class theGame : MonoBehaviour
 		}
 		// Each of the 5 reels stops at a random index in [0, symbol count); Random.Range with int
 		// arguments excludes the upper bound.
-		for (int i = 0; 5 > i; i++)
+		for (int i = 0; i < 5; i++)
 		{
-			int num = UnityEngine.Random.Range(0, Game.Reel[i].Symbol.length);
-			Game.Reel[i].Stop(num);
+			Game.Reel[i].Stop(UnityEngine.Random.Range(0, Game.Reel[i].Symbol.length));
 		}
 	}
 
@@ -1762,10 +1749,7 @@ public class theGame : MonoBehaviour
 
 	public void showSparkles(bool a)
 	{
-		GameObject gameObject = GameObject.Find("Sparkle Rising");
-		ParticleEmitter[] array = (ParticleEmitter[])UnityEngine.Object.FindObjectsOfType(typeof(ParticleEmitter));
-		ParticleEmitter[] array2 = array;
-		foreach (ParticleEmitter particleEmitter in array2)
+		foreach (ParticleEmitter particleEmitter in UnityEngine.Object.FindObjectsOfType(typeof(ParticleEmitter)))
 		{
 			particleEmitter.emit = a;
 		}
@@ -1779,8 +1763,7 @@ public class theGame : MonoBehaviour
 		{
 			gameObject.transform.position = new Vector3(v.x, v.y, gameObject.transform.position.z);
 		}
-		ParticleEmitter[] array2 = array;
-		foreach (ParticleEmitter particleEmitter in array2)
+		foreach (ParticleEmitter particleEmitter in array)
 		{
 			particleEmitter.emit = a;
 		}
@@ -1915,8 +1898,7 @@ public class theGame : MonoBehaviour
 	/// </summary>
 	public void UpdateText()
 	{
-		DisplayInfo[] array = displayInfo;
-		foreach (DisplayInfo info in array)
+		foreach (DisplayInfo info in displayInfo)
 		{
 			gameObject.SendMessage("Update" + info.functionType.ToString(), info.textObject);
 		}
@@ -1939,8 +1921,8 @@ public class theGame : MonoBehaviour
 	{
 		// Totals above 999 and coin counts above 99 switch to a smaller font so the wider number
 		// fits.
-		float num = Game.Lines * Game.Coins;
-		if (!(num <= 999f))
+		float wager = Game.Lines * Game.Coins;
+		if (!(wager <= 999f))
 		{
 			text.characterSize = 0.21f;
 		}
@@ -1948,7 +1930,7 @@ public class theGame : MonoBehaviour
 		{
 			text.characterSize = 0.25f;
 		}
-		text.text = num.ToString();
+		text.text = wager.ToString();
 	}
 
 	public void UpdateCoinAmount(TextMesh text)
