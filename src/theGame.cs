@@ -677,8 +677,7 @@ public class theGame : MonoBehaviour
 		UnityEngine.Debug.Log("achtable size:" + achtable.Count);
 		// y is passed to generateAchItem as a fixed -4 for every row; the UITable.Reposition call
 		// at the end lays the rows out.
-		int num = 1;
-		int num2 = -4;
+		int y = -4;
 		IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(achtable);
 		while (enumerator.MoveNext())
 		{
@@ -688,50 +687,33 @@ public class theGame : MonoBehaviour
 			// Every row starts "active" and is switched to "earned" below when the saved count
 			// already reaches the goal, so an earned achievement never pays again after a reload.
 			achstate[key] = "active";
-			int num3 = 0;
-			object obj = key;
-			if (!(obj is string))
-			{
-				obj = RuntimeServices.Coerce(obj, typeof(string));
-			}
+			int count = 0;
 			// Counts are stored in PlayerPrefs under the same key as the achievement (for example
 			// "ach3a"). A missing key starts the count at 0.
-			if (PlayerPrefs.HasKey((string)obj))
+			if (PlayerPrefs.HasKey((string)RuntimeServices.Coerce(key, typeof(string))))
 			{
-				object obj2 = key;
-				if (!(obj2 is string))
-				{
-					obj2 = RuntimeServices.Coerce(obj2, typeof(string));
-				}
-				num3 = PlayerPrefs.GetInt((string)obj2);
+				count = PlayerPrefs.GetInt((string)RuntimeServices.Coerce(key, typeof(string)));
 			}
-			achcount[key] = num3;
-			object obj3 = dictionaryEntry.Value;
-			if (!(obj3 is UnityScript.Lang.Array))
-			{
-				obj3 = RuntimeServices.Coerce(obj3, typeof(UnityScript.Lang.Array));
-			}
-			UnityScript.Lang.Array array = (UnityScript.Lang.Array)obj3;
+			achcount[key] = count;
+			UnityScript.Lang.Array array = (UnityScript.Lang.Array)RuntimeServices.Coerce(dictionaryEntry.Value, typeof(UnityScript.Lang.Array));
 			UnityRuntimeServices.Update(enumerator, dictionaryEntry);
-			object obj4 = array[0];
-			object obj5 = array[1];
-			object obj6 = array[2];
-			object obj7 = array[3];
-			object obj8 = array[4];
-			int num4 = num3;
+			object title = array[0];
+			object description = array[1];
+			object prize = array[2];
+			object unit = array[3];
+			object goal = array[4];
 			// The row object is named after the achievement key, and updateAcheivementTable later
 			// finds the row by that name with GameObject.Find. Keys must therefore stay unique
 			// across the whole scene.
-			GameObject gameObject = generateAchItem(key, num2);
-			float num5 = calc_ach(RuntimeServices.UnboxSingle(obj8), num4);
-			if (!(num5 < 100f))
+			GameObject gameObject = generateAchItem(key, y);
+			float percent = calc_ach(RuntimeServices.UnboxSingle(goal), count);
+			if (!(percent < 100f))
 			{
-				num5 = 100f;
+				percent = 100f;
 				achstate[key] = "earned";
 			}
-			((UILabel)gameObject.transform.Find("Label - Title").GetComponent(typeof(UILabel))).text = "[[FF6333]" + num5 + "%[-]] " + obj4;
-			((UILabel)gameObject.transform.Find("Tween/Label - Description").GetComponent(typeof(UILabel))).text = obj5 + "\n[FFFF66]Prize:[-] " + obj6 + " " + obj7;
-			num++;
+			((UILabel)gameObject.transform.Find("Label - Title").GetComponent(typeof(UILabel))).text = "[[FF6333]" + percent + "%[-]] " + title;
+			((UILabel)gameObject.transform.Find("Tween/Label - Description").GetComponent(typeof(UILabel))).text = description + "\n[FFFF66]Prize:[-] " + prize + " " + unit;
 		}
 		((UITable)GameObject.Find("AcheivementTable").GetComponent(typeof(UITable))).Reposition();
 	}
@@ -751,44 +733,34 @@ public class theGame : MonoBehaviour
 	{
 		if (RuntimeServices.EqualityOperator(achstate[achname], "active"))
 		{
-			bool flag = false;
+			bool inBonus = false;
 			// During a bonus the count still rises and is saved, but no win or reminder fires.
 			// Crossing 100% inside a bonus means triggerAchWin never runs for that achievement;
 			// makeAcheivementTable only marks it "earned" on the next load, without any payout.
 			if (Game.CurrentBonus > -1)
 			{
-				flag = true;
+				inBonus = true;
 			}
-			int num = RuntimeServices.UnboxInt32(achcount[achname]);
-			num++;
-			achcount[achname] = num;
-			object obj = achname;
-			if (!(obj is string))
+			int count = RuntimeServices.UnboxInt32(achcount[achname]);
+			count++;
+			achcount[achname] = count;
+			PlayerPrefs.SetInt((string)RuntimeServices.Coerce(achname, typeof(string)), count);
+			UnityScript.Lang.Array array = (UnityScript.Lang.Array)RuntimeServices.Coerce(achtable[achname], typeof(UnityScript.Lang.Array));
+			object title = array[0];
+			int goal = RuntimeServices.UnboxInt32(array[4]);
+			float percent = calc_ach(goal, count);
+			if (!(percent < 100f) && RuntimeServices.EqualityOperator(achstate[achname], "active") && !inBonus)
 			{
-				obj = RuntimeServices.Coerce(obj, typeof(string));
-			}
-			PlayerPrefs.SetInt((string)obj, num);
-			object obj2 = achtable[achname];
-			if (!(obj2 is UnityScript.Lang.Array))
-			{
-				obj2 = RuntimeServices.Coerce(obj2, typeof(UnityScript.Lang.Array));
-			}
-			UnityScript.Lang.Array array = (UnityScript.Lang.Array)obj2;
-			object obj3 = array[0];
-			int num2 = RuntimeServices.UnboxInt32(array[4]);
-			float num3 = calc_ach(num2, num);
-			if (!(num3 < 100f) && RuntimeServices.EqualityOperator(achstate[achname], "active") && !flag)
-			{
-				num3 = 100f;
+				percent = 100f;
 				StartCoroutine(triggerAchWin(achname));
 			}
-			else if (!(num3 < 50f) && !RuntimeServices.EqualityOperator(achremind[achname], 1) && !flag)
+			else if (!(percent < 50f) && !RuntimeServices.EqualityOperator(achremind[achname], 1) && !inBonus)
 			{
-				UnityEngine.Debug.Log("$$$$$$$$$$ YOU ARE ALMOST THERE!!! ------------------ " + obj3);
+				UnityEngine.Debug.Log("$$$$$$$$$$ YOU ARE ALMOST THERE!!! ------------------ " + title);
 				achremind[achname] = 1;
 				// Remaining count for the reminder text; for example goal 35 with count 18 gives
 				// "Only 17 To Go!".
-				int toGo = num2 - num;
+				int toGo = goal - count;
 				if (Game.AutoPlay.Active)
 				{
 					Game.AutoPlay.Stop();
@@ -809,35 +781,25 @@ public class theGame : MonoBehaviour
 			UnityEngine.Debug.Log("achname:" + key);
 			if (RuntimeServices.EqualityOperator(achstate[key], "active") || RuntimeServices.EqualityOperator(achstate[key], "earned"))
 			{
-				int num = RuntimeServices.UnboxInt32(achcount[key]);
-				object obj = key;
-				if (!(obj is string))
+				int count = RuntimeServices.UnboxInt32(achcount[key]);
+				GameObject gameObject = GameObject.Find((string)RuntimeServices.Coerce(key, typeof(string)));
+				UnityScript.Lang.Array array = (UnityScript.Lang.Array)RuntimeServices.Coerce(achtable[key], typeof(UnityScript.Lang.Array));
+				object title = array[0];
+				object goal = array[4];
+				UnityEngine.Debug.Log("Goal:" + goal + " Metric:" + count);
+				float percent = calc_ach(RuntimeServices.UnboxSingle(goal), count);
+				string color = "FF6333";
+				if (!(percent < 50f))
 				{
-					obj = RuntimeServices.Coerce(obj, typeof(string));
+					color = "FFFF66";
 				}
-				GameObject gameObject = GameObject.Find((string)obj);
-				object obj2 = achtable[key];
-				if (!(obj2 is UnityScript.Lang.Array))
+				if (!(percent < 100f))
 				{
-					obj2 = RuntimeServices.Coerce(obj2, typeof(UnityScript.Lang.Array));
+					percent = 100f;
+					color = "00FF00";
 				}
-				UnityScript.Lang.Array array = (UnityScript.Lang.Array)obj2;
-				object obj3 = array[0];
-				object obj4 = array[4];
-				UnityEngine.Debug.Log("Goal:" + obj4 + " Metric:" + num);
-				float num2 = calc_ach(RuntimeServices.UnboxSingle(obj4), num);
-				string text = "FF6333";
-				if (!(num2 < 50f))
-				{
-					text = "FFFF66";
-				}
-				if (!(num2 < 100f))
-				{
-					num2 = 100f;
-					text = "00FF00";
-				}
-				((UILabel)gameObject.transform.Find("Label - Title").GetComponent(typeof(UILabel))).text = "[[" + text + "]" + num2 + "%[-]] " + obj3;
-				UnityEngine.Debug.Log("Update ach " + key + " for value:[[" + text + "]" + num2 + "%[-]] " + obj3);
+				((UILabel)gameObject.transform.Find("Label - Title").GetComponent(typeof(UILabel))).text = "[[" + color + "]" + percent + "%[-]] " + title;
+				UnityEngine.Debug.Log("Update ach " + key + " for value:[[" + color + "]" + percent + "%[-]] " + title);
 			}
 		}
 	}
