@@ -809,24 +809,12 @@ public class theGame : MonoBehaviour
 		yield return StartCoroutine(WaitForAnimation());
 		if (RuntimeServices.EqualityOperator(achstate[achname], "active"))
 		{
-			object obj = achtable[achname];
-			if (!(obj is UnityScript.Lang.Array))
-			{
-				obj = RuntimeServices.Coerce(obj, typeof(UnityScript.Lang.Array));
-			}
-			UnityScript.Lang.Array array = (UnityScript.Lang.Array)obj;
-			object obj2 = array[0];
-			object obj3 = array[5];
+			UnityScript.Lang.Array array = (UnityScript.Lang.Array)RuntimeServices.Coerce(achtable[achname], typeof(UnityScript.Lang.Array));
 			((TextMesh)GameObject.Find("ach_remind_frame/textholder/nhead").GetComponent(typeof(TextMesh))).text = "Only " + toGo + " To Go! ";
 			TextMesh textMesh = (TextMesh)GameObject.Find("ach_remind_frame/textholder/ntext").GetComponent(typeof(TextMesh));
-			object obj4 = obj2;
-			if (!(obj4 is string))
-			{
-				obj4 = RuntimeServices.Coerce(obj4, typeof(string));
-			}
-			textMesh.text = (string)obj4;
+			textMesh.text = (string)RuntimeServices.Coerce(array[0], typeof(string));
 			StartCoroutine(showAchRemindNotif(string.Empty));
-			updateAchSprite(RuntimeServices.UnboxInt32(obj3), "ach_remind_symbol");
+			updateAchSprite(RuntimeServices.UnboxInt32(array[5]), "ach_remind_symbol");
 			if (Game.AutoPlay.Active)
 			{
 				Game.AutoPlay.Stop();
@@ -844,35 +832,23 @@ public class theGame : MonoBehaviour
 		yield return StartCoroutine(WaitForAnimation());
 		if (RuntimeServices.EqualityOperator(achstate[achname], "active"))
 		{
-			object obj = achtable[achname];
-			if (!(obj is UnityScript.Lang.Array))
-			{
-				obj = RuntimeServices.Coerce(obj, typeof(UnityScript.Lang.Array));
-			}
-			UnityScript.Lang.Array array = (UnityScript.Lang.Array)obj;
-			object obj2 = array[0];
-			object obj3 = array[2];
-			object obj4 = array[3];
-			object obj5 = array[5];
+			UnityScript.Lang.Array array = (UnityScript.Lang.Array)RuntimeServices.Coerce(achtable[achname], typeof(UnityScript.Lang.Array));
+			object prize = array[2];
+			object unit = array[3];
 			achstate[achname] = "earned";
-			UnityEngine.Debug.Log("Pay " + obj4 + " in the amount of:" + obj3);
-			((TextMesh)GameObject.Find("ach_frame/textholder/nhead").GetComponent(typeof(TextMesh))).text = "You Won " + obj3 + " " + obj4 + " for:";
+			UnityEngine.Debug.Log("Pay " + unit + " in the amount of:" + prize);
+			((TextMesh)GameObject.Find("ach_frame/textholder/nhead").GetComponent(typeof(TextMesh))).text = "You Won " + prize + " " + unit + " for:";
 			TextMesh textMesh = (TextMesh)GameObject.Find("ach_frame/textholder/ntext").GetComponent(typeof(TextMesh));
-			object obj6 = obj2;
-			if (!(obj6 is string))
-			{
-				obj6 = RuntimeServices.Coerce(obj6, typeof(string));
-			}
-			textMesh.text = (string)obj6;
+			textMesh.text = (string)RuntimeServices.Coerce(array[0], typeof(string));
 			StartCoroutine(showAchNotif(string.Empty));
-			updateAchSprite(RuntimeServices.UnboxInt32(obj5), "ach_symbol");
+			updateAchSprite(RuntimeServices.UnboxInt32(array[5]), "ach_symbol");
 			if (Game.AutoPlay.Active)
 			{
 				Game.AutoPlay.Stop();
 			}
 			// Prize is added through finishBonusTasks, so the balance is saved to PlayerPrefs
 			// right away.
-			finishBonusTasks(RuntimeServices.UnboxSingle(obj3));
+			finishBonusTasks(RuntimeServices.UnboxSingle(prize));
 		}
 	}
 
@@ -972,16 +948,9 @@ public class theGame : MonoBehaviour
 	public GameObject generateAchItem(object name, object y)
 	{
 		GameObject gameObject = NGUITools.AddChild(GameObject.Find("AcheivementTable"), emptyAchItem);
-		GameObject gameObject2 = gameObject;
-		object obj = name;
-		if (!(name is string))
-		{
-			obj = RuntimeServices.Coerce(obj, typeof(string));
-		}
-		gameObject2.name = (string)obj;
-		object obj2 = y;
+		gameObject.name = (string)RuntimeServices.Coerce(name, typeof(string));
 		Vector3 position = gameObject.transform.position;
-		position.y = RuntimeServices.UnboxSingle(obj2);
+		position.y = RuntimeServices.UnboxSingle(y);
 		gameObject.transform.position = position;
 		return gameObject;
 	}
@@ -1093,12 +1062,7 @@ public class theGame : MonoBehaviour
 		{
 			audio.Stop();
 		}
-		object obj = soundclip;
-		if (!(soundclip is AudioClip))
-		{
-			obj = RuntimeServices.Coerce(obj, typeof(AudioClip));
-		}
-		audio.clip = (AudioClip)obj;
+		audio.clip = (AudioClip)RuntimeServices.Coerce(soundclip, typeof(AudioClip));
 		audio.Play();
 	}
 
@@ -1136,13 +1100,8 @@ public class theGame : MonoBehaviour
 	public IEnumerator showNotif(Hashtable eobj)
 	{
 		yield return StartCoroutine(WaitForAnimation());
-		object obj = eobj["header"];
-		object obj2 = eobj["msg"];
-		if (!(obj2 is string))
-		{
-			obj2 = RuntimeServices.Coerce(obj2, typeof(string));
-		}
-		string text = (string)obj2;
+		object header = eobj["header"];
+		string text = (string)RuntimeServices.Coerce(eobj["msg"], typeof(string));
 		object spriteIndex = eobj["sindex"];
 		object showspark = eobj["showanim"];
 		object showbuy = eobj["showbuy"];
@@ -1166,12 +1125,7 @@ public class theGame : MonoBehaviour
 		((TextMesh)ntext.GetComponent(typeof(TextMesh))).text = text;
 		GameObject nhead = GameObject.Find("notification/textholder/nhead");
 		TextMesh textMesh = (TextMesh)nhead.GetComponent(typeof(TextMesh));
-		object obj3 = obj;
-		if (!(obj3 is string))
-		{
-			obj3 = RuntimeServices.Coerce(obj3, typeof(string));
-		}
-		textMesh.text = (string)obj3;
+		textMesh.text = (string)RuntimeServices.Coerce(header, typeof(string));
 		Transform button = notif.transform.Find("buybutton");
 		GameObject target = button.gameObject;
 		Hash hash = new Hash();
@@ -1790,13 +1744,9 @@ public class theGame : MonoBehaviour
 					// for example reel 2 with offset -1 gives "symbol20". The row digit therefore
 					// stays in 0..2 only while Offset stays in -1..1.
 					int offset = Game.Payline[i].Offset[j];
-					int num = j;
-					int num2 = offset + 1;
-					object obj = num + string.Empty + num2;
-					GameObject go = GameObject.Find("symbol" + obj);
+					GameObject go = GameObject.Find("symbol" + j + (offset + 1));
 					Vector3 v = go.transform.position;
 					changePosAnimFrame(v);
-					Vector3 rotateOffset = new Vector3(0f, 0f, rotateBy);
 					Hash hash = new Hash();
 					hash.Add("x", 0.5f);
 					hash.Add("y", 0.5f);
