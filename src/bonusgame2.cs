@@ -277,10 +277,9 @@ public class bonusgame2 : MonoBehaviour {
 			((SpriteRenderer)symbol.GetComponent(typeof(SpriteRenderer))).sprite = renderSprite[((int)(winners[i]))];
 			toggleShow(((SpriteRenderer)symbol.GetComponent(typeof(SpriteRenderer))));
 			
-			Vector3 symbolPos = symbol.transform.position;
-			// This is a world y, equal to the default yWStart.
-			symbolPos.y = 0.35f;
-			symbol.transform.position = symbolPos;
+			Vector3 symbolPos = symbol.position;
+			symbolPos.y = yWStart;
+			symbol.position = symbolPos;
 			string currentBonusSymbol = "bonussymbol_"+(((renderSprite[((int)(winners[i]))])).name);
 			// After three symbols the string reads
 			// "'bonussymbol_A';'bonussymbol_B';'bonussymbol_C';", using each sprite's name.
