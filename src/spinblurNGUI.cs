@@ -11,7 +11,6 @@ public class spinblurNGUI : MonoBehaviour
     private Vector3 initPosition;
     private float ran;
     public float scrollSpeed;
-    private float startPosY;
     public spinblurNGUI()
     {
         this.isSpinning = true;
@@ -25,7 +24,6 @@ public class spinblurNGUI : MonoBehaviour
         // -1200.
         this.ran = ((float)UnityEngine.Random.Range(0, 3507));
         this.tOffset -= this.ran;
-        this.startPosY = this.tOffset;
     }
     public virtual void startSpin()
     {

@@ -379,11 +379,6 @@ namespace UnityEngine
 		public Vector3 size;
 	}
 
-	public struct Resolution
-	{
-		public int width, height;
-	}
-
 	public static class Mathf
 	{
 		public static float Round(float f) { return (float)Math.Round(f, MidpointRounding.ToEven); }
@@ -421,8 +416,6 @@ namespace UnityEngine
 		public static int width { get { return 1280; } }
 
 		public static int height { get { return 800; } }
-
-		public static Resolution currentResolution { get { return new Resolution { width = width, height = height }; } }
 	}
 
 	public static class Application
